@@ -1,0 +1,242 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Threading;
+using System.IO.Ports;
+using Modbus;
+using Modbus.Device;
+using Modbus.Utility;
+
+using System.Net;
+using Newtonsoft.Json.Linq;
+using System.Linq;
+
+
+namespace ESModbus
+{
+    public partial class Form_ES_Modbus : Form
+    {
+        public int delay;
+        public int model;
+        private IContainer components;
+
+
+
+        //Телеграм-бот управления
+        //Запуск
+        private void buttonBotOn_Click(object sender, EventArgs e)
+        {
+            buttonBotMonitoringOn.BackColor = Color.Transparent;
+            buttonBotOn.BackColor = Color.LightGreen;
+            timerIndication.Enabled = false; //Выключаем обновление информации на дисплее
+            labelState.Text = "";
+            labelWorkF.Text = "Дисплей пульта отключен";
+            labelSetF.Text = "на время управления";
+            labelOutU.Text = "с помощью Telegram-бота";
+            labelOutI.Text = "";
+            Application.DoEvents();
+            if (backgroundWorkerBotMonitoring.IsBusy)
+            {
+                backgroundWorkerBotMonitoring.CancelAsync();
+                Thread.Sleep(50);
+            }
+            try
+            {
+                if (backgroundWorkerBot.IsBusy != true)
+                {
+                    backgroundWorkerBot.RunWorkerAsync();
+                }
+            }
+            catch
+            {
+                MessageBox.Show("Произошел сбой, ведомое устройство не подключено или бот уже запущен в режиме управления", "Внимание!");
+            }
+        }
+
+        //Остановка
+        private void buttonBotOff_Click(object sender, EventArgs e)
+        {
+            buttonBotOn.BackColor = Color.Transparent;
+            buttonBotMonitoringOn.BackColor = Color.Transparent;
+            if (backgroundWorkerBot.IsBusy)
+            {
+                backgroundWorkerBot.CancelAsync();
+                Thread.Sleep(1050);
+            }
+            if (backgroundWorkerBotMonitoring.IsBusy)
+            {
+                backgroundWorkerBotMonitoring.CancelAsync();
+                Thread.Sleep(1050);
+            }
+            try
+            {
+                timerIndication.Enabled = true; //Включаем обновление информации на дисплее
+            }
+            catch
+            {
+                MessageBox.Show("Произошел сбой или ведомое устройство не подключено", "Ошибка!");
+            }
+        }
+
+        private void SetF(decimal numericUpDownFValue)
+        {
+            buttonPressureSet.BackColor = Color.Transparent;
+            radioButtonFreq1.Checked = false;
+            radioButtonFreq2.Checked = false;
+            radioButtonFreq3.Checked = false;
+            radioButtonFreq4.Checked = false;
+            radioButtonFreq5.Checked = false;
+            radioButtonFreq6.Checked = false;
+            try
+            {
+                frequencySet = Convert.ToInt32(numericUpDownFValue * 100);
+                if (model == 3 || model == 4)
+                {
+                    frequencySet = frequencySet / 10;
+                }
+
+                Steparr = Master.ReadHoldingRegisters(slaveID, 4096, 1);
+                Thread.Sleep(delay);
+
+                int step = Convert.ToInt16(Steparr[0]);
+                if (step != 3 && step != 4)
+                {
+                    if (frequencySet <= frequencyMaximum)
+                    {
+                        if (FReg == 8192)
+                        {
+                            frequencySetModbus = Convert.ToUInt16(10000 * Math.Abs(frequencySet) / frequencyMaximum);
+                        }
+                        else
+                        {
+                            frequencySetModbus = Convert.ToUInt16(Math.Abs(frequencySet));
+                        }
+                        Master.WriteSingleRegister(slaveID, FReg, frequencySetModbus);
+                        Thread.Sleep(delay);
+                    }
+                    else
+                    {
+                        MessageBox.Show("Задание не может быть больше максимальной частоты", "Ошибка!");
+                        numericUpDownF.Value = Convert.ToDecimal(frequencyMaximum);
+                    }
+                }
+                else
+                {
+                    MessageBox.Show("В режиме ШАГ задание частоты изменить нельзя", "Ошибка!");
+                }
+            }
+            catch
+            {
+                MessageBox.Show("Произошел сбой или ведомое устройство не подключено", "Ошибка!");
+            }
+        }
+
+        private void buttonBotMonitoringOn_Click(object sender, EventArgs e)
+        {
+            buttonBotOn.BackColor = Color.Transparent;
+            buttonBotMonitoringOn.BackColor = Color.LightGreen;
+            if (backgroundWorkerBot.IsBusy)
+            {
+                backgroundWorkerBot.CancelAsync();
+                Thread.Sleep(50);
+            }
+            try
+            {
+                if (backgroundWorkerBotMonitoring.IsBusy != true)
+                {
+                    backgroundWorkerBotMonitoring.RunWorkerAsync();
+                }
+            }
+            catch
+            {
+                MessageBox.Show("Произошел сбой, ведомое устройство не подключено или бот уже запущен в режиме мониторинга", "Внимание!");
+            }
+
+            try
+            {
+                timerIndication.Enabled = true; //Включаем обновление информации на дисплее
+            }
+            catch
+            {
+                MessageBox.Show("Произошел сбой или ведомое устройство не подключено", "Ошибка!");
+            }
+        }
+
+        //Телеграм-бот в режиме мониторинга
+        private void backgroundWorkerBotMonitoring_DoWork(object sender, DoWorkEventArgs e)
+        {
+            Thread.CurrentThread.Priority = ThreadPriority.Normal;
+            JToken[] result;
+            string from = "";
+            string text = "";
+            string botToken = "YOUR_TELEGRAM_BOT_TOKEN";
+
+            var client = new WebClient();
+            string url = string.Format("https://api.telegram.org/bot{0}", botToken);
+
+            int offset = 0;
+            string url_p = string.Format("{0}/getUpdates?offset={1}", url, offset + 1);
+            string html = client.DownloadString(url_p);
+            result = JObject.Parse(html)["result"].ToArray();
+            foreach (var message in result)
+            {
+                offset = Convert.ToInt32(message["update_id"]);
+            }
+
+            while (true)
+            {
+                url_p = string.Format("{0}/getUpdates?offset={1}", url, offset + 1);
+                html = client.DownloadString(url_p);
+                result = JObject.Parse(html)["result"].ToArray();
+
+                foreach (JToken message in result)
+                {
+                    offset = Convert.ToInt32(message["update_id"]);
+                    try
+                    {
+                        from = message["message"]["from"]["id"].ToString();
+                        text = message["message"]["text"].ToString();
+                        if (text.ToLower() == "/state")
+                        {
+                            text = string.Format("{0} \n{1} \n{2} \n{3} \n{4}", labelState.Text, labelWorkF.Text, labelSetF.Text, labelOutU.Text, labelOutI.Text);
+                        }
+                        else
+                        {
+                            text = "Недействительная команда. В режиме мониторинга воспользуйтесь командой /state для получения информации о текущем состоянии преобразователя.";
+                        }
+                        url_p = string.Format("{0}/sendMessage?chat_id={1}&text={2}", url, from, text);
+                        html = client.DownloadString(url_p);
+                    }
+                    catch
+                    {
+                        text = "Произошел сбой или ведомое устройство не подключено. Пожалуйста, повторите команду.";
+                        url_p = string.Format("{0}/sendMessage?chat_id={1}&text={2}", url, from, text);
+                        html = client.DownloadString(url_p);
+                    }
+                }
+                if (backgroundWorkerBotMonitoring.CancellationPending)
+                {
+                    return;
+                }
+                Thread.Sleep(1000);
+            }
+        }
+
+        //Справка по Telegram-боту
+        private void telegramботToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            MessageBox.Show("    Telegram-бот позволяет удаленно управлять преобразователем с Вашего мобильного устройства или удаленного компьютера. В бесплатной версии для знакомства с данной функцией используется бот с именем @Drive_Panel_Demo_bot. Для того чтобы Вашим преобразователем не могли управлять посторонние для каждой платной версии создается свой собственный бот. \n    Бот может работать в двух режимах - мониторинга (позволяет просмотреть состояние преобразователя с помощью команды /state) и управления. В режиме управления дисплей вкладки 'Пульт' блокируется, однако кнопки приложения сохраняют функциональность. \n    Формат команд режима управления приведен ниже. Запоминать команды нет необходимости, так как их список выводится ботом при вводе любого символа или некорректной команды. \n    /state - получение информации о текущем состоянии преобразователя;\n    /setF 50,00 - установка задания частоты (отрицательное значение задания означает вращение в обратном направлении);\n    /go - запуск;\n    /stepF - ШАГ вперед;\n    /stepR - ШАГ назад;\n    /stop - останов;\n    /stopOff - останов выбегом;\n    /startPLC - запустить один цикл ПЛК;\n    /startPLCm - запустить ПЛК с повторением цикла;\n    /setP 2,5 - задать давление (в приложении заранее должен быть настроен диапазон датчика);\n    /read P0.00 - прочитать значение параметра;\n    /write P0.00 0 - записать значение параметра;\n    /errRes - сброс ошибки.\n", "Справка - Telegram-бот");
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+    }
+}
