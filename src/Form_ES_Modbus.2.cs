@@ -13,7 +13,11 @@ namespace ESModbus
         #region Загрузка формы и выход из программы
         private void Form_ES_Modbus_Load(object sender, EventArgs e)
         {
-
+            // Saved settings come back at start, as the help text promises.
+            if (File.Exists(fileName))
+            {
+                загрузитьНастройкиToolStripMenuItem_Click(sender, e);
+            }
         }
 
         private void numericUpDownF_ValueChanged(object sender, EventArgs e)

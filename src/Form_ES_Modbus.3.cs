@@ -12,8 +12,6 @@ namespace ESModbus
 
     public partial class Form_ES_Modbus : Form
     {
-        public int delay;
-        public int model;
         private string[,] arrES022;
         private string[,] arrES025;
         private string[,] arrES024;

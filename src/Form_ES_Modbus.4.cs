@@ -10,11 +10,6 @@ namespace ESModbus
 {
     public partial class Form_ES_Modbus : Form
     {
-        #region properties
-        public int delay;
-        public int model;
-        #endregion
-
         /// <summary>
         /// Runs the ten timed speed steps on the worker thread, once or repeatedly while
         /// checkBoxCyclePLC stays checked. Each step with a non-zero time writes 5 to register

@@ -17,8 +17,6 @@ namespace ESModbus
 {
     public partial class Form_ES_Modbus : Form
     {
-        public int delay;
-        public int model;
         private IContainer components;
 
 

@@ -100,6 +100,14 @@ namespace ESModbus
         /// </summary>
         ushort frequencySetModbus = 0;
 
+        /// <summary>
+        /// Direction: 1 forward, 2 reverse. The model code read from 0x3026 on connect. The
+        /// settings file of the Файл menu, beside the program.
+        /// </summary>
+        int reverse = 0x0001;
+        ushort[] modelarr;
+        string fileName = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Settings.txt");
+
         private Button buttonStart;
         private Button buttonStop;
         private NumericUpDown numericUpDownF;
