@@ -1,0 +1,166 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using ESModbus;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ESModbus.Tests
+{
+    /// <summary>The converter's stand-in (stubs/Drive) behind a socat pty of its own.</summary>
+    public sealed class Drive : IDisposable
+    {
+        public readonly string Port = Path.Combine(Path.GetTempPath(), "es-test-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+        private readonly Process socat;
+        private readonly StringBuilder log = new StringBuilder();
+
+        public Drive(int model = 257, params string[] registers)
+        {
+            string drive = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Drive.exe");
+            var start = new ProcessStartInfo("socat", string.Format("PTY,link={0},raw,echo=0 \"EXEC:mono {1} --model {2} {3}\"", Port, drive, model, string.Join(" ", registers)))
+            {
+                UseShellExecute = false,
+                RedirectStandardError = true
+            };
+            socat = Process.Start(start);
+            socat.ErrorDataReceived += (sender, e) => { lock (log) log.AppendLine(e.Data); };
+            socat.BeginErrorReadLine();
+            Panel.WaitUntil(() => File.Exists(Port) && Log.Contains("Drive stand-in"), 10000);
+        }
+
+        /// <summary>Every request the drive served, one line each.</summary>
+        public string Log
+        {
+            get { lock (log) return log.ToString(); }
+        }
+
+        public void Dispose()
+        {
+            try { socat.Kill(); } catch (InvalidOperationException) { }
+        }
+    }
+
+    /// <summary>The real form, shown, with access to its private members.</summary>
+    public sealed class Panel : IDisposable
+    {
+        public readonly Form_ES_Modbus Form = new Form_ES_Modbus();
+
+        public Panel()
+        {
+            Form.Show();
+            Application.DoEvents();
+        }
+
+        public T Get<T>(string name)
+        {
+            return (T)typeof(Form_ES_Modbus).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Form);
+        }
+
+        public void Set(string name, object value)
+        {
+            typeof(Form_ES_Modbus).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(Form, value);
+        }
+
+        public string Text(string control)
+        {
+            return Get<Control>(control).Text;
+        }
+
+        public void Click(string button)
+        {
+            Get<Button>(button).PerformClick();
+        }
+
+        /// <summary>Types the drive's port on Настройки and presses ПОДКЛЮЧИТЬ.</summary>
+        public void Connect(Drive drive)
+        {
+            Get<ComboBox>("comboBoxPort").Text = drive.Port;
+            Click("buttonConnect");
+        }
+
+        /// <summary>One display refresh, as the timer does it.</summary>
+        public void Tick()
+        {
+            typeof(Form_ES_Modbus).GetMethod("timerIndication_Tick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Form, new object[] { null, EventArgs.Empty });
+        }
+
+        public ushort Register(ushort address)
+        {
+            return Form.Master.ReadHoldingRegisters(Form.slaveID, address, 1)[0];
+        }
+
+        public void Write(ushort address, ushort value)
+        {
+            Form.Master.WriteSingleRegister(Form.slaveID, address, value);
+        }
+
+        /// <summary>Pumps the window's messages until the condition holds; fails after the timeout.</summary>
+        public static void WaitUntil(Func<bool> condition, int milliseconds)
+        {
+            var clock = Stopwatch.StartNew();
+            while (!condition())
+            {
+                Assert.True(clock.ElapsedMilliseconds < milliseconds, "timed out");
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        public void Dispose()
+        {
+            Get<System.Windows.Forms.Timer>("timerIndication").Enabled = false;
+            Form.Dispose();
+        }
+    }
+
+    /// <summary>Closes each message box as it opens, on whatever thread showed it, and keeps its text.</summary>
+    public sealed class MessageBoxes : IDisposable
+    {
+        private readonly List<string> texts = new List<string>();
+        private readonly HashSet<Form> seen = new HashSet<Form>();
+        private readonly System.Threading.Timer timer;
+
+        public MessageBoxes()
+        {
+            timer = new System.Threading.Timer(state => Close(), null, 100, 100);
+        }
+
+        private void Close()
+        {
+            try
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+                {
+                    lock (texts)
+                    {
+                        if (!seen.Add(box))
+                            continue;
+                        texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
+                    }
+                    box.BeginInvoke(new Action(box.Close));
+                }
+            }
+            catch (InvalidOperationException)
+            {
+                // The list of open forms changed while it was read; the next round sees it again.
+            }
+        }
+
+        public string[] Texts
+        {
+            get { lock (texts) return texts.ToArray(); }
+        }
+
+        public void Dispose()
+        {
+            timer.Dispose();
+        }
+    }
+}
