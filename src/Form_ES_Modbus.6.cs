@@ -116,7 +116,7 @@ namespace ESModbus
                     else
                     {
                         MessageBox.Show("Задание не может быть больше максимальной частоты", "Ошибка!");
-                        numericUpDownF.Value = Convert.ToDecimal(frequencyMaximum);
+                        numericUpDownF.Value = Convert.ToDecimal(frequencyMaximum) / ((model == 3 || model == 4) ? 10 : 100);
                     }
                 }
                 else

@@ -27,7 +27,7 @@ namespace Drive
             {
                 if (args[i] == "--model")
                     model = Number(args[++i]);
-                else
+                else if (args[i] != "")
                     settings.Add(args[i]);
             }
             // The model code, and the maximum frequency (50 Hz) at the register the program reads it from.

@@ -73,9 +73,13 @@ namespace ESModbus.Tests
             return Get<Control>(control).Text;
         }
 
+        /// <summary>Brings the button's tab to the front, as a user must, and clicks it.</summary>
         public void Click(string button)
         {
-            Get<Button>(button).PerformClick();
+            Button control = Get<Button>(button);
+            Get<TabControl>("tabControlMain").SelectedTab = (TabPage)control.Parent;
+            Application.DoEvents();
+            control.PerformClick();
         }
 
         /// <summary>Types the drive's port on Настройки and presses ПОДКЛЮЧИТЬ.</summary>
