@@ -17,6 +17,19 @@ namespace ESModbus
         private string[,] arrES024;
         private string[,] arrES026;
 
+        /// <summary>
+        /// Fills the four parameter tables from Parameters.json beside the program. Each row has
+        /// the 8 columns that buttonRead_Click and buttonWrite_Click read.
+        /// </summary>
+        private void LoadParameterTables()
+        {
+            JObject tables = JObject.Parse(System.IO.File.ReadAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Parameters.json")));
+            this.arrES022 = tables["ES022"].ToObject<string[,]>();
+            this.arrES024 = tables["ES024"].ToObject<string[,]>();
+            this.arrES025 = tables["ES025"].ToObject<string[,]>();
+            this.arrES026 = tables["ES026"].ToObject<string[,]>();
+        }
+
         private void buttonWrite_Click(object sender, EventArgs e)     //Запись значения параметра
         {
             // The parameter table is chosen by the model code read from the drive. For any other

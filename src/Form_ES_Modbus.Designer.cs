@@ -5,6 +5,7 @@ namespace ESModbus
         public Form_ES_Modbus()
         {
             InitializeComponent();
+            LoadParameterTables();
         }
 
         /// <summary>
