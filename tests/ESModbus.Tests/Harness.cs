@@ -41,6 +41,13 @@ namespace ESModbus.Tests
             get { lock (log) return log.ToString(); }
         }
 
+        /// <summary>The registers written since the log held the given number of characters, as "address=value".</summary>
+        public string[] Writes(int from = 0)
+        {
+            return Log.Substring(from).Split('\n').Where(l => l.StartsWith("06 write"))
+                .Select(l => l.Split(' ')).Select(w => w[2] + "=" + w[5]).ToArray();
+        }
+
         public void Dispose()
         {
             try { socat.Kill(); } catch (InvalidOperationException) { }
