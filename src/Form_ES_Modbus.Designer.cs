@@ -1104,6 +1104,7 @@ namespace ESModbus
             this.backgroundWorkerPressureTime.WorkerSupportsCancellation = true;
             this.backgroundWorkerPressureTime.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerPressureTime_DoWork);
             this.backgroundWorkerBot.WorkerSupportsCancellation = true;
+            this.backgroundWorkerBot.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerBot_DoWork);
             this.backgroundWorkerBotMonitoring.WorkerSupportsCancellation = true;
             this.backgroundWorkerBotMonitoring.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorkerBotMonitoring_DoWork);
             this.timerIndication.Interval = 1000;

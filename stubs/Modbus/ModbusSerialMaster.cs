@@ -74,8 +74,14 @@ namespace Modbus.Device
             Request(slaveAddress, 6, registerAddress, value);
         }
 
-        /// <summary>Sends one request and returns the whole checked reply frame.</summary>
+        /// <summary>Sends one request and returns the whole checked reply frame; one request at a time.</summary>
         private byte[] Request(byte slave, byte function, ushort address, ushort value)
+        {
+            lock (port)
+                return Exchange(slave, function, address, value);
+        }
+
+        private byte[] Exchange(byte slave, byte function, ushort address, ushort value)
         {
             byte[] frame = { slave, function, (byte)(address >> 8), (byte)address, (byte)(value >> 8), (byte)value, 0, 0 };
             Array.Copy(ModbusUtility.CalculateCrc(frame, 6), 0, frame, 6, 2);

@@ -54,10 +54,92 @@ namespace ESModbus.Tests
         }
     }
 
+    /// <summary>The Telegram Bot API stand-in (stubs/TelegramBotApi) on a free port of 127.0.0.1.</summary>
+    public sealed class BotApi : IDisposable
+    {
+        public readonly string Url;
+        private readonly Process server;
+        private readonly List<string> replies = new List<string>();
+        private int polls;
+
+        public BotApi()
+        {
+            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            Url = "http://127.0.0.1:" + port;
+            var start = new ProcessStartInfo("mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TelegramBotApi.exe") + " " + port)
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true
+            };
+            start.StandardOutputEncoding = Encoding.UTF8;
+            server = Process.Start(start);
+            server.OutputDataReceived += (sender, e) =>
+            {
+                lock (replies)
+                {
+                    if (e.Data != null && e.Data.StartsWith("> "))
+                        replies.Add(e.Data.Substring(2));
+                    else if (e.Data != null && e.Data.StartsWith("  ") && replies.Count > 0)
+                        replies[replies.Count - 1] += "\n" + e.Data.Substring(2);
+                }
+            };
+            server.ErrorDataReceived += (sender, e) => { if (e.Data != null && e.Data.StartsWith("getUpdates")) Interlocked.Increment(ref polls); };
+            server.BeginOutputReadLine();
+            server.BeginErrorReadLine();
+            Environment.SetEnvironmentVariable("TELEGRAM_API_URL", Url);
+        }
+
+        /// <summary>The bot's replies so far.</summary>
+        public string[] Replies
+        {
+            get { lock (replies) return replies.ToArray(); }
+        }
+
+        /// <summary>Waits until the bot polls again past the updates it skips at its start.</summary>
+        public void WaitForPolling()
+        {
+            int now = polls;
+            Panel.WaitUntil(() => polls >= Math.Max(now + 1, 2), 10000);
+        }
+
+        /// <summary>Types a chat message.</summary>
+        public void Type(string text)
+        {
+            server.StandardInput.WriteLine(text);
+            server.StandardInput.Flush();
+        }
+
+        /// <summary>Types a chat message and waits for the bot's answer to it.</summary>
+        public string Say(string text)
+        {
+            int answered = Replies.Length;
+            Type(text);
+            Panel.WaitUntil(() => Replies.Length > answered, 10000);
+            return Replies[answered];
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("TELEGRAM_API_URL", null);
+            try { server.Kill(); } catch (InvalidOperationException) { }
+        }
+    }
+
     /// <summary>The real form, shown, with access to its private members.</summary>
     public sealed class Panel : IDisposable
     {
         public readonly Form_ES_Modbus Form = new Form_ES_Modbus();
+
+        static Panel()
+        {
+            // The stand-ins' output readers hold pool threads; the workers must not wait for more.
+            ThreadPool.SetMinThreads(32, 32);
+        }
 
         public Panel()
         {
