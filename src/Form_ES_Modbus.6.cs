@@ -164,6 +164,26 @@ namespace ESModbus
         //Телеграм-бот в режиме мониторинга
         private void backgroundWorkerBotMonitoring_DoWork(object sender, DoWorkEventArgs e)
         {
+            RunBot(backgroundWorkerBotMonitoring, text =>
+            {
+                if (text.ToLower() == "/state")
+                {
+                    text = string.Format("{0} \n{1} \n{2} \n{3} \n{4}", labelState.Text, labelWorkF.Text, labelSetF.Text, labelOutU.Text, labelOutI.Text);
+                }
+                else
+                {
+                    text = "Недействительная команда. В режиме мониторинга воспользуйтесь командой /state для получения информации о текущем состоянии преобразователя.";
+                }
+                return text;
+            });
+        }
+
+        /// <summary>
+        /// The bot of either mode: skips the chat messages already waiting, then polls for new ones
+        /// each second until the worker is cancelled, and sends each the reply that answer gives.
+        /// </summary>
+        private void RunBot(BackgroundWorker worker, Func<string, string> answer)
+        {
             Thread.CurrentThread.Priority = ThreadPriority.Normal;
             JToken[] result;
             string from = "";
@@ -195,14 +215,7 @@ namespace ESModbus
                     {
                         from = message["message"]["from"]["id"].ToString();
                         text = message["message"]["text"].ToString();
-                        if (text.ToLower() == "/state")
-                        {
-                            text = string.Format("{0} \n{1} \n{2} \n{3} \n{4}", labelState.Text, labelWorkF.Text, labelSetF.Text, labelOutU.Text, labelOutI.Text);
-                        }
-                        else
-                        {
-                            text = "Недействительная команда. В режиме мониторинга воспользуйтесь командой /state для получения информации о текущем состоянии преобразователя.";
-                        }
+                        text = answer(text);
                         url_p = string.Format("{0}/sendMessage?chat_id={1}&text={2}", url, from, text);
                         html = client.DownloadString(url_p);
                     }
@@ -213,7 +226,7 @@ namespace ESModbus
                         html = client.DownloadString(url_p);
                     }
                 }
-                if (backgroundWorkerBotMonitoring.CancellationPending)
+                if (worker.CancellationPending)
                 {
                     return;
                 }
@@ -237,54 +250,7 @@ namespace ESModbus
         //Телеграм-бот в режиме управления
         private void backgroundWorkerBot_DoWork(object sender, DoWorkEventArgs e)
         {
-            Thread.CurrentThread.Priority = ThreadPriority.Normal;
-            JToken[] result;
-            string from = "";
-            string text = "";
-            string botToken = "YOUR_TELEGRAM_BOT_TOKEN";
-
-            var client = new WebClient();
-            string url = string.Format("{0}/bot{1}", TelegramApiUrl, botToken);
-
-            int offset = 0;
-            string url_p = string.Format("{0}/getUpdates?offset={1}", url, offset + 1);
-            string html = client.DownloadString(url_p);
-            result = JObject.Parse(html)["result"].ToArray();
-            foreach (var message in result)
-            {
-                offset = Convert.ToInt32(message["update_id"]);
-            }
-
-            while (true)
-            {
-                url_p = string.Format("{0}/getUpdates?offset={1}", url, offset + 1);
-                html = client.DownloadString(url_p);
-                result = JObject.Parse(html)["result"].ToArray();
-
-                foreach (JToken message in result)
-                {
-                    offset = Convert.ToInt32(message["update_id"]);
-                    try
-                    {
-                        from = message["message"]["from"]["id"].ToString();
-                        text = message["message"]["text"].ToString();
-                        text = (string)Invoke(new Func<string, string>(BotCommand), text);
-                        url_p = string.Format("{0}/sendMessage?chat_id={1}&text={2}", url, from, text);
-                        html = client.DownloadString(url_p);
-                    }
-                    catch
-                    {
-                        text = "Произошел сбой или ведомое устройство не подключено. Пожалуйста, повторите команду.";
-                        url_p = string.Format("{0}/sendMessage?chat_id={1}&text={2}", url, from, text);
-                        html = client.DownloadString(url_p);
-                    }
-                }
-                if (backgroundWorkerBot.CancellationPending)
-                {
-                    return;
-                }
-                Thread.Sleep(1000);
-            }
+            RunBot(backgroundWorkerBot, text => (string)Invoke(new Func<string, string>(BotCommand), text));
         }
 
         /// <summary>
