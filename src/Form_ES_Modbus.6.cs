@@ -267,9 +267,7 @@ namespace ESModbus
                 case "/setf":
                     decimal frequency = Convert.ToDecimal(words[1]);
                     SetF(frequency);
-                    // The direction follows the sign, as a preset speed sets it.
-                    Steparr = Master.ReadHoldingRegisters(slaveID, 0x1000, 1);
-                    Thread.Sleep(delay);
+                    // The direction follows the sign, as a preset speed sets it, by the state SetF read.
                     if ((Steparr[0] == 1) || (Steparr[0] == 2))
                     {
                         Master.WriteSingleRegister(slaveID, 0x1000, (ushort)(frequency < 0 ? 2 : 1));
