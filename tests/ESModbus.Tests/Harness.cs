@@ -61,6 +61,7 @@ namespace ESModbus.Tests
         private readonly Process server;
         private readonly List<string> replies = new List<string>();
         private int polls;
+        private volatile bool listening;
 
         public BotApi()
         {
@@ -82,7 +83,9 @@ namespace ESModbus.Tests
             {
                 lock (replies)
                 {
-                    if (e.Data != null && e.Data.StartsWith("> "))
+                    if (e.Data != null && e.Data.StartsWith("Telegram Bot API stand-in"))
+                        listening = true;
+                    else if (e.Data != null && e.Data.StartsWith("> "))
                         replies.Add(e.Data.Substring(2));
                     else if (e.Data != null && e.Data.StartsWith("  ") && replies.Count > 0)
                         replies[replies.Count - 1] += "\n" + e.Data.Substring(2);
@@ -91,6 +94,7 @@ namespace ESModbus.Tests
             server.ErrorDataReceived += (sender, e) => { if (e.Data != null && e.Data.StartsWith("getUpdates")) Interlocked.Increment(ref polls); };
             server.BeginOutputReadLine();
             server.BeginErrorReadLine();
+            Panel.WaitUntil(() => listening, 10000);
             Environment.SetEnvironmentVariable("TELEGRAM_API_URL", Url);
         }
 
@@ -134,12 +138,6 @@ namespace ESModbus.Tests
     public sealed class Panel : IDisposable
     {
         public readonly Form_ES_Modbus Form = new Form_ES_Modbus();
-
-        static Panel()
-        {
-            // The stand-ins' output readers hold pool threads; the workers must not wait for more.
-            ThreadPool.SetMinThreads(32, 32);
-        }
 
         public Panel()
         {

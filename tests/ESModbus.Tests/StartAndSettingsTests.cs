@@ -52,6 +52,26 @@ namespace ESModbus.Tests
         }
 
         [Fact]
+        public void HelpItemsAndAboutShowTheirTexts()
+        {
+            using (var panel = new Panel())
+            using (var boxes = new MessageBoxes())
+            {
+                string[] items = { "установкаСоединенияToolStripMenuItem", "вкладкаПультToolStripMenuItem", "вкладкаСкоростиToolStripMenuItem",
+                    "вкладкаПЛКToolStripMenuItem", "вкладкаПИДToolStripMenuItem", "вкладкаПараметрыToolStripMenuItem",
+                    "telegramботToolStripMenuItem", "ToolStripMenuItemAbout" };
+                for (int i = 0; i < items.Length; i++)
+                {
+                    panel.Get<ToolStripMenuItem>(items[i]).PerformClick();
+                    Panel.WaitUntil(() => boxes.Texts.Length == i + 1, 5000);
+                }
+                Assert.Contains("ПОДКЛЮЧИТЬ", boxes.Texts[0]);
+                Assert.Contains("/write P0.00 0 - записать значение параметра", boxes.Texts[6]);
+                Assert.Contains("Версия", boxes.Texts[7]);
+            }
+        }
+
+        [Fact]
         public void SavedSettingsComeBackOnLoadAndAMissingFileIsReported()
         {
             using (var panel = new Panel())
