@@ -398,8 +398,7 @@ namespace ESModbus
                 Parity = iParity,
                 StopBits = iStopBits
             };
-            // Only IOException is caught. Execution continues with a closed port, and the first
-            // Modbus read then throws out of this handler.
+            // Only IOException is caught; after its message the handler ends, so another port can be tried.
             try
             {
                 port.Open();
@@ -407,6 +406,7 @@ namespace ESModbus
             catch (System.IO.IOException)
             {
                 MessageBox.Show("Не удалось подключиться к порту");
+                return;
             }
             Master = ModbusSerialMaster.CreateRtu(port);
             slaveID = Convert.ToByte(FormSlaveID);

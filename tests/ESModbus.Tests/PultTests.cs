@@ -26,6 +26,25 @@ namespace ESModbus.Tests
         }
 
         [Fact]
+        public void AWrongPortGivesItsMessageAndTheRightPortConnectsAfterwards()
+        {
+            using (var drive = new Drive(257))
+            using (var panel = new Panel())
+            {
+                using (var boxes = new MessageBoxes())
+                {
+                    panel.Get<ComboBox>("comboBoxPort").Text = drive.Port + "-nope";
+                    panel.Click("buttonConnect");
+                    Assert.Equal(new[] { "Не удалось подключиться к порту" }, boxes.Texts);
+                }
+                Assert.NotEqual("ПОДКЛЮЧЕН", panel.Text("labelConnected"));
+
+                panel.Connect(drive);
+                Assert.Equal("ES022", panel.Text("labelModel"));
+            }
+        }
+
+        [Fact]
         public void DisplayShowsStateFrequenciesVoltageAndCurrent()
         {
             using (var drive = new Drive(257, "0x3000=2500", "0x3001=5000", "0x3003=380", "0x3004=57", "0x1001=2", "0x1000=2"))
