@@ -392,22 +392,29 @@ namespace ESModbus
             }
             SerialPort port = new SerialPort
             {
-                PortName = FormPortName,
                 BaudRate = FormBaudRate,
                 DataBits = FormDataBits,
                 Parity = iParity,
                 StopBits = iStopBits
             };
-            // Only IOException is caught; after its message the handler ends, so another port can be tried.
+            // The port of an earlier connect is closed first, so that the same port can be opened again.
+            if (serialPort != null)
+            {
+                serialPort.Close();
+            }
+            // A port that is not given, missing or busy ends the handler after its message, so another
+            // port can be tried.
             try
             {
+                port.PortName = FormPortName;
                 port.Open();
             }
-            catch (System.IO.IOException)
+            catch (Exception ex) when (ex is System.IO.IOException || ex is UnauthorizedAccessException || ex is ArgumentException)
             {
                 MessageBox.Show("Не удалось подключиться к порту");
                 return;
             }
+            serialPort = port;
             Master = ModbusSerialMaster.CreateRtu(port);
             slaveID = Convert.ToByte(FormSlaveID);
             // Pause after each request, in ms, rounded up: 28000 / baud. At 9600 baud this is
@@ -415,7 +422,16 @@ namespace ESModbus
             delay = Convert.ToInt16(Math.Ceiling(28000d / FormBaudRate));
             // Register 0x3026 holds the model code that picks the register layout and parameter
             // table used everywhere else.
-            modelarr = Master.ReadHoldingRegisters((byte)slaveID, 0x3026, 1);
+            // No answer ends the handler after its message, so the device number can be corrected.
+            try
+            {
+                modelarr = Master.ReadHoldingRegisters((byte)slaveID, 0x3026, 1);
+            }
+            catch
+            {
+                System.Windows.Forms.MessageBox.Show("Произошел сбой или ведомое устройство не подключено", "Ошибка!");
+                return;
+            }
             Thread.Sleep(delay);
             model = modelarr[0x0000];
             // A nonzero model code counts as proof that the link works.

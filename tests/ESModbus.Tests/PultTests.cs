@@ -26,21 +26,31 @@ namespace ESModbus.Tests
         }
 
         [Fact]
-        public void AWrongPortGivesItsMessageAndTheRightPortConnectsAfterwards()
+        public void AFailedConnectGivesItsMessageAndTheNextConnectClosesTheOldPort()
         {
             using (var drive = new Drive(257))
             using (var panel = new Panel())
             {
                 using (var boxes = new MessageBoxes())
                 {
-                    panel.Get<ComboBox>("comboBoxPort").Text = drive.Port + "-nope";
-                    panel.Click("buttonConnect");
-                    Assert.Equal(new[] { "Не удалось подключиться к порту" }, boxes.Texts);
+                    foreach (string port in new[] { drive.Port + "-nope", "" })
+                    {
+                        panel.Get<ComboBox>("comboBoxPort").Text = port;
+                        panel.Click("buttonConnect");
+                    }
+                    // The drive answers device number 1 only.
+                    panel.Get<NumericUpDown>("numericUpDownDeviceNumber").Value = 2;
+                    panel.Connect(drive);
+                    Assert.Equal(new[] { "Не удалось подключиться к порту", "Не удалось подключиться к порту", "Произошел сбой или ведомое устройство не подключено" }, boxes.Texts);
                 }
                 Assert.NotEqual("ПОДКЛЮЧЕН", panel.Text("labelConnected"));
 
+                var unanswered = panel.Form.SerialPort;
+                panel.Get<NumericUpDown>("numericUpDownDeviceNumber").Value = 1;
                 panel.Connect(drive);
                 Assert.Equal("ES022", panel.Text("labelModel"));
+                Assert.False(unanswered.IsOpen);
+                Assert.True(panel.Form.SerialPort.IsOpen);
             }
         }
 
