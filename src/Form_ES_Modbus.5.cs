@@ -29,92 +29,102 @@ namespace ESModbus
             // Each tick runs its register reads one after another on the UI thread, with a pause
             // of delay milliseconds after each. A tick therefore blocks the window for at least
             // seven times delay plus the reply times.
-            ushort[] FSet_r = Master.ReadHoldingRegisters(slaveID, 0x3001, 1);
-            Thread.Sleep(delay);
-            ushort[] Work_r = Master.ReadHoldingRegisters(slaveID, 0x3000, 1);
-            Thread.Sleep(delay);
-            ushort[] OutU_r = Master.ReadHoldingRegisters(slaveID, 0x3003, 1);
-            Thread.Sleep(delay);
-            ushort[] OutI_r = Master.ReadHoldingRegisters(slaveID, 0x3004, 1);
-            Thread.Sleep(delay);
-            ushort[] Step_r = Master.ReadHoldingRegisters(slaveID, 0x1001, 1);
-            Thread.Sleep(delay);
-            ushort[] Run_r = Master.ReadHoldingRegisters(slaveID, 0x1000, 1);
-            Thread.Sleep(delay);
-            // On models 3 and 4 the set and working frequencies are multiplied by 10. This puts
-            // them on the same hundredths-of-a-hertz scale as the other models, so the labels
-            // below divide by 100. The product must fit a ushort, or Convert.ToUInt16 throws.
-            if (model == 3 || model == 4)
+            try
             {
-                FSet_r[0] = Convert.ToUInt16(FSet_r[0] * 10);
-                Work_r[0] = Convert.ToUInt16(Work_r[0] * 10);
-            }
-            // The maximum is read again on every tick. Radiobutton checks against the last value
-            // stored here.
-            frequencyMax = Master.ReadHoldingRegisters(slaveID, FMaxReg, 1);
-            Thread.Sleep(delay);
-            frequencyMaximum = frequencyMax[0];
-            int run = Convert.ToInt32(Run_r[0]);
-            int step = Convert.ToInt32(Step_r[0]);
+                ushort[] FSet_r = Master.ReadHoldingRegisters(slaveID, 0x3001, 1);
+                Thread.Sleep(delay);
+                ushort[] Work_r = Master.ReadHoldingRegisters(slaveID, 0x3000, 1);
+                Thread.Sleep(delay);
+                ushort[] OutU_r = Master.ReadHoldingRegisters(slaveID, 0x3003, 1);
+                Thread.Sleep(delay);
+                ushort[] OutI_r = Master.ReadHoldingRegisters(slaveID, 0x3004, 1);
+                Thread.Sleep(delay);
+                ushort[] Step_r = Master.ReadHoldingRegisters(slaveID, 0x1001, 1);
+                Thread.Sleep(delay);
+                ushort[] Run_r = Master.ReadHoldingRegisters(slaveID, 0x1000, 1);
+                Thread.Sleep(delay);
+                // On models 3 and 4 the set and working frequencies are multiplied by 10. This puts
+                // them on the same hundredths-of-a-hertz scale as the other models, so the labels
+                // below divide by 100. The product must fit a ushort, or Convert.ToUInt16 throws.
+                if (model == 3 || model == 4)
+                {
+                    FSet_r[0] = Convert.ToUInt16(FSet_r[0] * 10);
+                    Work_r[0] = Convert.ToUInt16(Work_r[0] * 10);
+                }
+                // The maximum is read again on every tick. Radiobutton checks against the last value
+                // stored here.
+                frequencyMax = Master.ReadHoldingRegisters(slaveID, FMaxReg, 1);
+                Thread.Sleep(delay);
+                frequencyMaximum = frequencyMax[0];
+                int run = Convert.ToInt32(Run_r[0]);
+                int step = Convert.ToInt32(Step_r[0]);
 
-            //Стоп
-            if (Convert.ToInt32(Step_r[0]) == 3)
-            {
-                labelState.Text = "Остановлен";
-                Application.DoEvents();
-            }
-            //Вращение вперед
-            else if (step == 1 && run == 1)
-            {
-                labelState.Text = "Вращение ВПЕРЕД";
-                labelReverse.Text = "";
-                labelReverse.BackColor = System.Drawing.Color.White;
-                Application.DoEvents();
-            }
-            //Замедление
-            else if ((step == 1 && run == 5) || (step == 2 && run == 5) || (step == 2 && run == 1) || (step == 1 && run == 2) || (step == 2 && run == 3) || (step == 1 && run == 4))
-            {
-                labelState.Text = "Замедление";
-                Application.DoEvents();
-            }
-            //Вращение назад
-            else if (step == 2 && run == 2)
-            {
-                labelState.Text = "Вращение НАЗАД";
-                labelReverse.Text = "РЕВЕРС";
-                labelReverse.BackColor = System.Drawing.Color.Yellow;
-                Application.DoEvents();
-            }
-            //Шаг вперед
-            else if (step == 1 && run == 3)
-            {
-                labelState.Text = "ШАГ вперед";
-                labelReverse.Text = "";
-                labelReverse.BackColor = System.Drawing.Color.White;
-                Application.DoEvents();
-            }
-            //Шаг назад
-            else if (step == 2 && run == 4)
-            {
-                labelState.Text = "ШАГ назад";
-                labelReverse.Text = "РЕВЕРС";
-                labelReverse.BackColor = System.Drawing.Color.Yellow;
-                Application.DoEvents();
-            }
+                //Стоп
+                if (Convert.ToInt32(Step_r[0]) == 3)
+                {
+                    labelState.Text = "Остановлен";
+                    Application.DoEvents();
+                }
+                //Вращение вперед
+                else if (step == 1 && run == 1)
+                {
+                    labelState.Text = "Вращение ВПЕРЕД";
+                    labelReverse.Text = "";
+                    labelReverse.BackColor = System.Drawing.Color.White;
+                    Application.DoEvents();
+                }
+                //Замедление
+                else if ((step == 1 && run == 5) || (step == 2 && run == 5) || (step == 2 && run == 1) || (step == 1 && run == 2) || (step == 2 && run == 3) || (step == 1 && run == 4))
+                {
+                    labelState.Text = "Замедление";
+                    Application.DoEvents();
+                }
+                //Вращение назад
+                else if (step == 2 && run == 2)
+                {
+                    labelState.Text = "Вращение НАЗАД";
+                    labelReverse.Text = "РЕВЕРС";
+                    labelReverse.BackColor = System.Drawing.Color.Yellow;
+                    Application.DoEvents();
+                }
+                //Шаг вперед
+                else if (step == 1 && run == 3)
+                {
+                    labelState.Text = "ШАГ вперед";
+                    labelReverse.Text = "";
+                    labelReverse.BackColor = System.Drawing.Color.White;
+                    Application.DoEvents();
+                }
+                //Шаг назад
+                else if (step == 2 && run == 4)
+                {
+                    labelState.Text = "ШАГ назад";
+                    labelReverse.Text = "РЕВЕРС";
+                    labelReverse.BackColor = System.Drawing.Color.Yellow;
+                    Application.DoEvents();
+                }
 
-            //Ошибка
-            else if (step == 4)
-            {
-                labelState.Text = "Ошибка";
+                //Ошибка
+                else if (step == 4)
+                {
+                    labelState.Text = "Ошибка";
+                    Application.DoEvents();
+                }
+                labelWorkF.Text = "Рабочая частота " + Convert.ToDouble(Work_r[0]) / 100 + " Гц";
+                labelSetF.Text = "Задание частоты " + Convert.ToDouble(FSet_r[0]) / 100 + " Гц";
+                labelOutU.Text = "Напряжение на выходе " + Convert.ToDouble(OutU_r[0]) + " В";
+                // Current is reported in tenths of an ampere, so a raw value of 57 shows as 5.7 A.
+                // Voltage is shown as read, with no scaling.
+                labelOutI.Text = "Ток на выходе " + Convert.ToDouble(OutI_r[0]) / 10 + " А";
                 Application.DoEvents();
             }
-            labelWorkF.Text = "Рабочая частота " + Convert.ToDouble(Work_r[0]) / 100 + " Гц";
-            labelSetF.Text = "Задание частоты " + Convert.ToDouble(FSet_r[0]) / 100 + " Гц";
-            labelOutU.Text = "Напряжение на выходе " + Convert.ToDouble(OutU_r[0]) + " В";
-            // Current is reported in tenths of an ampere, so a raw value of 57 shows as 5.7 A.
-            // Voltage is shown as read, with no scaling.
-            labelOutI.Text = "Ток на выходе " + Convert.ToDouble(OutI_r[0]) / 10 + " А";
-            Application.DoEvents();
+            catch when (sender == timerIndication)
+            {
+                // A failed read stops the display with one message, not one a tick; ПОДКЛЮЧИТЬ and
+                // СТОП start it again. A bot command calls this itself and replies the failure.
+                timerIndication.Enabled = false;
+                MessageBox.Show("Произошел сбой или ведомое устройство не подключено", "Ошибка!");
+            }
         }
 
         private void backgroundWorkerPLC_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)

@@ -72,6 +72,15 @@ namespace ESModbus.Tests
                 panel.Write(0x1001, 3);
                 panel.Tick();
                 Assert.Equal("Остановлен", panel.Text("labelState"));
+
+                // A drive that stops answering stops the display with one message.
+                using (var boxes = new MessageBoxes())
+                {
+                    panel.Form.slaveID = 2;
+                    Panel.WaitUntil(() => boxes.Texts.Length == 1, 5000);
+                    Assert.False(panel.Get<Timer>("timerIndication").Enabled);
+                    Assert.Equal("Произошел сбой или ведомое устройство не подключено", boxes.Texts[0]);
+                }
             }
             // ES026 counts frequencies in tenths of a hertz.
             using (var drive = new Drive(3, "0x3000=255", "0x1001=1", "0x1000=1"))
