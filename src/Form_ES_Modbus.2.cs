@@ -776,7 +776,7 @@ private void справкаToolStripMenuItem1_Click(object sender, EventArgs e)
         /// </summary>
         private void buttonRead_Click(object sender, EventArgs e)
         {
-            // An unknown model keeps whatever table arr held before, or null if none was ever set.
+            // An unknown model keeps whatever table arr held before, or the empty one it starts with.
             if (model == 257)
             {
                 arr = arrES022;
@@ -822,11 +822,16 @@ private void справкаToolStripMenuItem1_Click(object sender, EventArgs e)
             }
             if (ParameterNumber != 500)
             {
-                // Only this read is outside a try, so a link failure here throws out of the click
-                // handler.
-                var Parameterarr = Master.ReadHoldingRegisters((byte)slaveID, ParameterNumber, 1);
-                Thread.Sleep(delay);
-                this.textBoxParameterValue.Text = Convert.ToString(Parameterarr[0]);
+                try
+                {
+                    var Parameterarr = Master.ReadHoldingRegisters((byte)slaveID, ParameterNumber, 1);
+                    Thread.Sleep(delay);
+                    this.textBoxParameterValue.Text = Convert.ToString(Parameterarr[0]);
+                }
+                catch
+                {
+                    MessageBox.Show("Произошел сбой или ведомое устройство не подключено", "Ошибка!");
+                }
             }
             else
             {

@@ -63,15 +63,15 @@ namespace ESModbus
         public ushort ParameterNumber = 0;
 
         /// <summary>
-        /// This field has no initializer, so it is null until something assigns it. Indexing it
-        /// before then throws NullReferenceException.
+        /// The table starts empty, so reading or writing a parameter before a model is known finds
+        /// no parameter.
         /// </summary>
-        string[,] arr;
+        string[,] arr = new string[0, 8];
         ushort[] steparr;
 
         /// <summary>
         /// The getter hands out the live array, not a copy. A caller that changes its elements
-        /// changes the form's step data. Like arr, it is null until assigned.
+        /// changes the form's step data. It is null until assigned.
         /// </summary>
         public ushort[] Steparr
             {

@@ -20,8 +20,12 @@ namespace ESModbus.Tests
             using (var panel = new Panel())
             using (var boxes = new MessageBoxes())
             {
-                panel.Connect(drive);
+                // Before a connect no model's table is known.
                 Choose(panel, "P0", "01");
+                panel.Click("buttonRead");
+                Assert.Equal(new[] { "Такого параметра не существует либо он зарезервирован" }, boxes.Texts);
+
+                panel.Connect(drive);
                 panel.Click("buttonRead");
                 Assert.Equal("Способ управления", panel.Text("labelParameterName"));
                 Assert.Equal("0 - пульт, 2 - интерфейс", panel.Text("textBoxParameterValues"));
@@ -36,10 +40,17 @@ namespace ESModbus.Tests
 
                 Choose(panel, "P5", "55");
                 panel.Click("buttonRead");
-                Panel.WaitUntil(() => boxes.Texts.Length == 1, 5000);
-                Assert.Equal("Такого параметра не существует либо он зарезервирован", boxes.Texts[0]);
+                Panel.WaitUntil(() => boxes.Texts.Length == 2, 5000);
+                Assert.Equal("Такого параметра не существует либо он зарезервирован", boxes.Texts[1]);
                 Assert.Equal("", panel.Text("labelParameterName"));
                 Assert.Equal("", panel.Text("textBoxParameterValue"));
+
+                // A drive that does not answer is reported.
+                panel.Get<Timer>("timerIndication").Enabled = false;
+                panel.Form.slaveID = 2;
+                Choose(panel, "P0", "04");
+                panel.Click("buttonRead");
+                Assert.Equal("Произошел сбой или ведомое устройство не подключено", boxes.Texts[2]);
             }
         }
 
