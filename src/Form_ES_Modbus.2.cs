@@ -650,9 +650,8 @@ private void справкаToolStripMenuItem1_Click(object sender, EventArgs e)
             }
             else //иначе перезаписываем
             {
-                // FileMode.Open does not truncate the file. If the new text is shorter than the
-                // old, stale trailing bytes stay in the file.
-                using (StreamWriter sw = new StreamWriter(new FileStream(fileName, FileMode.Open, FileAccess.Write)))
+                // FileMode.Create empties the file first, so no bytes of a longer old text stay.
+                using (StreamWriter sw = new StreamWriter(new FileStream(fileName, FileMode.Create, FileAccess.Write)))
                 {
                     sw.WriteLine(comboBoxPort.Text);
                     sw.WriteLine(numericUpDownDeviceNumber.Value);
@@ -708,7 +707,7 @@ private void справкаToolStripMenuItem1_Click(object sender, EventArgs e)
                 using (StreamReader sr = new StreamReader(new FileStream(fileName, FileMode.Open, FileAccess.Read)))
                 {
                     // A file with fewer than 40 lines throws IndexOutOfRangeException, and bad
-                    // numbers throw FormatException. Only a missing file is caught.
+                    // numbers throw FormatException; both are reported as a damaged file.
                     string[] allLines = File.ReadAllLines(fileName);
                     comboBoxPort.Text = allLines[0];
                     numericUpDownDeviceNumber.Value = Convert.ToInt16(allLines[1]);
@@ -758,6 +757,10 @@ private void справкаToolStripMenuItem1_Click(object sender, EventArgs e)
             catch (FileNotFoundException)
             {
                 MessageBox.Show("Файл настроек не обнаружен", "Ошибка!");
+            }
+            catch (Exception ex) when (ex is IndexOutOfRangeException || ex is FormatException)
+            {
+                MessageBox.Show("Файл настроек поврежден", "Ошибка!");
             }
         }
 
