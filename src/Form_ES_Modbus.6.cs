@@ -204,27 +204,40 @@ namespace ESModbus
 
             while (true)
             {
-                url_p = string.Format("{0}/getUpdates?offset={1}", url, offset + 1);
-                html = client.DownloadString(url_p);
-                result = JObject.Parse(html)["result"].ToArray();
-
-                foreach (JToken message in result)
+                // A request that fails, as while the network is down, is tried again at the next
+                // poll, so the bot goes on answering.
+                try
                 {
-                    offset = Convert.ToInt32(message["update_id"]);
-                    try
+                    url_p = string.Format("{0}/getUpdates?offset={1}", url, offset + 1);
+                    html = client.DownloadString(url_p);
+                    result = JObject.Parse(html)["result"].ToArray();
+
+                    foreach (JToken message in result)
                     {
-                        from = message["message"]["from"]["id"].ToString();
-                        text = message["message"]["text"].ToString();
-                        text = answer(text);
-                        url_p = string.Format("{0}/sendMessage?chat_id={1}&text={2}", url, from, text);
-                        html = client.DownloadString(url_p);
+                        offset = Convert.ToInt32(message["update_id"]);
+                        // An update without a message, such as an edited one, has no sender to answer.
+                        if (message["message"] == null)
+                        {
+                            continue;
+                        }
+                        try
+                        {
+                            from = message["message"]["from"]["id"].ToString();
+                            text = message["message"]["text"].ToString();
+                            text = answer(text);
+                            url_p = string.Format("{0}/sendMessage?chat_id={1}&text={2}", url, from, text);
+                            html = client.DownloadString(url_p);
+                        }
+                        catch
+                        {
+                            text = "Произошел сбой или ведомое устройство не подключено. Пожалуйста, повторите команду.";
+                            url_p = string.Format("{0}/sendMessage?chat_id={1}&text={2}", url, from, text);
+                            html = client.DownloadString(url_p);
+                        }
                     }
-                    catch
-                    {
-                        text = "Произошел сбой или ведомое устройство не подключено. Пожалуйста, повторите команду.";
-                        url_p = string.Format("{0}/sendMessage?chat_id={1}&text={2}", url, from, text);
-                        html = client.DownloadString(url_p);
-                    }
+                }
+                catch (WebException)
+                {
                 }
                 if (worker.CancellationPending)
                 {

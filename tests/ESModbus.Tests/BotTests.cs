@@ -1,5 +1,9 @@
+using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
+using System.Net;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -24,6 +28,49 @@ namespace ESModbus.Tests
                 Assert.Contains("Рабочая частота 25 Гц", state);
                 Assert.Contains("Ток на выходе", state);
                 Assert.StartsWith("Недействительная команда", api.Say("привет"));
+            }
+        }
+
+        [Fact]
+        public void MonitoringOutlivesAFailedPollAndAnswersOnlyMessages()
+        {
+            // A Bot API of the test's own: the poll after the skip fails, and the next brings an
+            // edited message, which has no "message", and then a message from user 7.
+            var free = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            var listener = new HttpListener();
+            listener.Prefixes.Add(url + "/");
+            listener.Start();
+            var chats = new List<string>();
+            int polls = 0;
+            new System.Threading.Thread(() =>
+            {
+                while (true)
+                {
+                    HttpListenerContext context = listener.GetContext();
+                    string result = "[]";
+                    if (context.Request.Url.AbsolutePath.EndsWith("sendMessage"))
+                        lock (chats) chats.Add(context.Request.QueryString["chat_id"]);
+                    else if (System.Threading.Interlocked.Increment(ref polls) == 2)
+                        context.Response.StatusCode = 502;
+                    else if (polls == 3)
+                        result = "[{'update_id':1,'edited_message':{'from':{'id':5},'text':'/state'}},{'update_id':2,'message':{'from':{'id':7},'text':'/state'}}]";
+                    byte[] body = Encoding.UTF8.GetBytes("{'ok':true,'result':" + result + "}");
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                }
+            }) { IsBackground = true }.Start();
+            Environment.SetEnvironmentVariable("TELEGRAM_API_URL", url);
+            using (new Finally(() => Environment.SetEnvironmentVariable("TELEGRAM_API_URL", null)))
+            using (var drive = new Drive())
+            using (var panel = new Panel())
+            {
+                panel.Connect(drive);
+                panel.Click("buttonBotMonitoringOn");
+                Panel.WaitUntil(() => polls >= 4, 10000);
+                lock (chats) Assert.Equal(new[] { "7" }, chats);
             }
         }
 

@@ -207,7 +207,25 @@ namespace ESModbus.Tests
         public void Dispose()
         {
             Get<System.Windows.Forms.Timer>("timerIndication").Enabled = false;
+            Get<System.ComponentModel.BackgroundWorker>("backgroundWorkerBot").CancelAsync();
+            Get<System.ComponentModel.BackgroundWorker>("backgroundWorkerBotMonitoring").CancelAsync();
             Form.Dispose();
+        }
+    }
+
+    /// <summary>Runs its action when disposed: undoes a setting of the whole process after a test.</summary>
+    public sealed class Finally : IDisposable
+    {
+        private readonly Action action;
+
+        public Finally(Action action)
+        {
+            this.action = action;
+        }
+
+        public void Dispose()
+        {
+            action();
         }
     }
 
