@@ -12,27 +12,32 @@ namespace ESModbus
     {
         /// <summary>
         /// Runs the ten timed speed steps on the worker thread, once or repeatedly while
-        /// checkBoxCyclePLC stays checked. Each step with a non-zero time writes 5 to register
+        /// checkBoxCyclePLC stays checked and no stop is asked for; colours are set on the UI
+        /// thread. Each step with a non-zero time writes 5 to register
         /// 4096, then the frequency to FReg, then 1 or 2 to 4096 depending on sign, then holds for
         /// the step time. After the loop it writes 5 to 4096 once more.
         /// </summary>
         private void backgroundWorkerPLC_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             //Запуск ПЛК. Задание частот. Время выполнения заданий.
-            buttonPressureTimeSet.BackColor = Color.Transparent;
-            buttonPressureSet.BackColor = Color.Transparent;
-            buttonStartPLC1.BackColor = Color.LightGreen;
+            Invoke(new Action(() =>
+            {
+                buttonPressureTimeSet.BackColor = Color.Transparent;
+                buttonPressureSet.BackColor = Color.Transparent;
+                buttonStartPLC1.BackColor = Color.LightGreen;
+            }));
             // The loop condition is read only after step 10, so unchecking the box mid-run still
             // lets the current pass finish all its steps.
             do
             {
                 // A step with time 0 is skipped entirely, so its frequency is never checked
-                // against the maximum and no register is written for it.
-                if (numericUpDownT1.Value != 0)
+                // against the maximum and no register is written for it; so is every step once a
+                // stop is asked for.
+                if (numericUpDownT1.Value != 0 && !backgroundWorkerPLC.CancellationPending)
                 {
                     try
                     {
-                        numericUpDownF1.BackColor = Color.LightGreen;
+                        Invoke(new Action(() => numericUpDownF1.BackColor = Color.LightGreen));
                         // This write comes before the new frequency and direction on every step,
                         // so each step starts from the same command state whatever the previous
                         // step left.
@@ -76,20 +81,20 @@ namespace ESModbus
                                 Master.WriteSingleRegister(slaveID, 4096, 1);
                                 Thread.Sleep(delay);
                             }
-                            // Cancellation is checked once per step, only after the drive has been
-                            // commanded and before the hold. The break leaves the whole do-while,
-                            // so the remaining steps and any further passes are skipped and
-                            // control goes straight to the closing writes.
+                            // Cancellation is checked here, after the drive has been commanded and
+                            // before the hold, as well as before each step. The break leaves the
+                            // whole do-while, so the remaining steps and any further passes are
+                            // skipped and control goes straight to the closing writes.
                             if (backgroundWorkerPLC.CancellationPending == true)
                                 break;
                             // The hold is a plain sleep of the step time in seconds, for example
-                            // 30 gives 30000 ms. A stop request made during it takes effect only
-                            // after the next step has already been written to the drive.
+                            // 30 gives 30000 ms. A stop request made during it takes effect when it
+                            // ends, before the next step is written to the drive.
                             Thread.Sleep(Convert.ToInt32(numericUpDownT1.Value) * 1000);
                             // The highlight is cleared only when a step runs to the end of its
                             // hold. A step that fails, exceeds the maximum or is cancelled keeps
                             // its colour until the reset after the loop.
-                            numericUpDownF1.BackColor = Color.White;
+                            Invoke(new Action(() => numericUpDownF1.BackColor = Color.White));
                         }
                         else
                         {
@@ -106,11 +111,11 @@ namespace ESModbus
                     }
                 }
 
-                if (numericUpDownT2.Value != 0)
+                if (numericUpDownT2.Value != 0 && !backgroundWorkerPLC.CancellationPending)
                 {
                     try
                     {
-                        numericUpDownF2.BackColor = Color.LightGreen;
+                        Invoke(new Action(() => numericUpDownF2.BackColor = Color.LightGreen));
                         Master.WriteSingleRegister(slaveID, 4096, 5);
                         Thread.Sleep(delay);
                         frequencySet = Convert.ToInt32(numericUpDownF2.Value * 100);
@@ -137,7 +142,7 @@ namespace ESModbus
                             if (backgroundWorkerPLC.CancellationPending == true)
                                 break;
                             Thread.Sleep(Convert.ToInt32(numericUpDownT2.Value) * 1000);
-                            numericUpDownF2.BackColor = Color.White;
+                            Invoke(new Action(() => numericUpDownF2.BackColor = Color.White));
                         }
                         else
                         {
@@ -151,11 +156,11 @@ namespace ESModbus
                 }
 
 
-                if (numericUpDownT3.Value != 0)
+                if (numericUpDownT3.Value != 0 && !backgroundWorkerPLC.CancellationPending)
                 {
                     try
                     {
-                        numericUpDownF3.BackColor = Color.LightGreen;
+                        Invoke(new Action(() => numericUpDownF3.BackColor = Color.LightGreen));
                         Master.WriteSingleRegister(slaveID, 4096, 5);
                         Thread.Sleep(delay);
                         frequencySet = Convert.ToInt32(numericUpDownF3.Value * 100);
@@ -182,7 +187,7 @@ namespace ESModbus
                             if (backgroundWorkerPLC.CancellationPending == true)
                                 break;
                             Thread.Sleep(Convert.ToInt32(numericUpDownT3.Value) * 1000);
-                            numericUpDownF3.BackColor = Color.White;
+                            Invoke(new Action(() => numericUpDownF3.BackColor = Color.White));
                         }
                         else
                         {
@@ -195,11 +200,11 @@ namespace ESModbus
                     }
                 }
 
-                if (numericUpDownT4.Value != 0)
+                if (numericUpDownT4.Value != 0 && !backgroundWorkerPLC.CancellationPending)
                 {
                     try
                     {
-                        numericUpDownF4.BackColor = Color.LightGreen;
+                        Invoke(new Action(() => numericUpDownF4.BackColor = Color.LightGreen));
                         Master.WriteSingleRegister(slaveID, 4096, 5);
                         Thread.Sleep(delay);
                         frequencySet = Convert.ToInt32(numericUpDownF4.Value * 100);
@@ -226,7 +231,7 @@ namespace ESModbus
                             if (backgroundWorkerPLC.CancellationPending == true)
                                 break;
                             Thread.Sleep(Convert.ToInt32(numericUpDownT4.Value) * 1000);
-                            numericUpDownF4.BackColor = Color.White;
+                            Invoke(new Action(() => numericUpDownF4.BackColor = Color.White));
                         }
                         else
                         {
@@ -239,11 +244,11 @@ namespace ESModbus
                     }
                 }
 
-                if (numericUpDownT5.Value != 0)
+                if (numericUpDownT5.Value != 0 && !backgroundWorkerPLC.CancellationPending)
                 {
                     try
                     {
-                        numericUpDownF5.BackColor = Color.LightGreen;
+                        Invoke(new Action(() => numericUpDownF5.BackColor = Color.LightGreen));
                         Master.WriteSingleRegister(slaveID, 4096, 5);
                         Thread.Sleep(delay);
                         frequencySet = Convert.ToInt32(numericUpDownF5.Value * 100);
@@ -270,7 +275,7 @@ namespace ESModbus
                             if (backgroundWorkerPLC.CancellationPending == true)
                                 break;
                             Thread.Sleep(Convert.ToInt32(numericUpDownT5.Value) * 1000);
-                            numericUpDownF5.BackColor = Color.White;
+                            Invoke(new Action(() => numericUpDownF5.BackColor = Color.White));
                         }
                         else
                         {
@@ -283,11 +288,11 @@ namespace ESModbus
                     }
                 }
 
-                if (numericUpDownT6.Value != 0)
+                if (numericUpDownT6.Value != 0 && !backgroundWorkerPLC.CancellationPending)
                 {
                     try
                     {
-                        numericUpDownF6.BackColor = Color.LightGreen;
+                        Invoke(new Action(() => numericUpDownF6.BackColor = Color.LightGreen));
                         Master.WriteSingleRegister(slaveID, 4096, 5);
                         Thread.Sleep(delay);
                         frequencySet = Convert.ToInt32(numericUpDownF6.Value * 100);
@@ -314,7 +319,7 @@ namespace ESModbus
                             if (backgroundWorkerPLC.CancellationPending == true)
                                 break;
                             Thread.Sleep(Convert.ToInt32(numericUpDownT6.Value) * 1000);
-                            numericUpDownF6.BackColor = Color.White;
+                            Invoke(new Action(() => numericUpDownF6.BackColor = Color.White));
                         }
                         else
                         {
@@ -327,11 +332,11 @@ namespace ESModbus
                     }
                 }
 
-                if (numericUpDownT7.Value != 0)
+                if (numericUpDownT7.Value != 0 && !backgroundWorkerPLC.CancellationPending)
                 {
                     try
                     {
-                        numericUpDownF7.BackColor = Color.LightGreen;
+                        Invoke(new Action(() => numericUpDownF7.BackColor = Color.LightGreen));
                         Master.WriteSingleRegister(slaveID, 4096, 5);
                         Thread.Sleep(delay);
                         frequencySet = Convert.ToInt32(numericUpDownF7.Value * 100);
@@ -358,7 +363,7 @@ namespace ESModbus
                             if (backgroundWorkerPLC.CancellationPending == true)
                                 break;
                             Thread.Sleep(Convert.ToInt32(numericUpDownT7.Value) * 1000);
-                            numericUpDownF7.BackColor = Color.White;
+                            Invoke(new Action(() => numericUpDownF7.BackColor = Color.White));
                         }
                         else
                         {
@@ -371,11 +376,11 @@ namespace ESModbus
                     }
                 }
 
-                if (numericUpDownT8.Value != 0)
+                if (numericUpDownT8.Value != 0 && !backgroundWorkerPLC.CancellationPending)
                 {
                     try
                     {
-                        numericUpDownF8.BackColor = Color.LightGreen;
+                        Invoke(new Action(() => numericUpDownF8.BackColor = Color.LightGreen));
                         Master.WriteSingleRegister(slaveID, 4096, 5);
                         Thread.Sleep(delay);
                         frequencySet = Convert.ToInt32(numericUpDownF8.Value * 100);
@@ -402,7 +407,7 @@ namespace ESModbus
                             if (backgroundWorkerPLC.CancellationPending == true)
                                 break;
                             Thread.Sleep(Convert.ToInt32(numericUpDownT8.Value) * 1000);
-                            numericUpDownF8.BackColor = Color.White;
+                            Invoke(new Action(() => numericUpDownF8.BackColor = Color.White));
                         }
                         else
                         {
@@ -415,11 +420,11 @@ namespace ESModbus
                     }
                 }
 
-                if (numericUpDownT9.Value != 0)
+                if (numericUpDownT9.Value != 0 && !backgroundWorkerPLC.CancellationPending)
                 {
                     try
                     {
-                        numericUpDownF9.BackColor = Color.LightGreen;
+                        Invoke(new Action(() => numericUpDownF9.BackColor = Color.LightGreen));
                         Master.WriteSingleRegister(slaveID, 4096, 5);
                         Thread.Sleep(delay);
                         frequencySet = Convert.ToInt32(numericUpDownF9.Value * 100);
@@ -446,7 +451,7 @@ namespace ESModbus
                             if (backgroundWorkerPLC.CancellationPending == true)
                                 break;
                             Thread.Sleep(Convert.ToInt32(numericUpDownT9.Value) * 1000);
-                            numericUpDownF9.BackColor = Color.White;
+                            Invoke(new Action(() => numericUpDownF9.BackColor = Color.White));
                         }
                         else
                         {
@@ -459,11 +464,11 @@ namespace ESModbus
                     }
                 }
 
-                if (numericUpDownT10.Value != 0)
+                if (numericUpDownT10.Value != 0 && !backgroundWorkerPLC.CancellationPending)
                 {
                     try
                     {
-                        numericUpDownF10.BackColor = Color.LightGreen;
+                        Invoke(new Action(() => numericUpDownF10.BackColor = Color.LightGreen));
                         Master.WriteSingleRegister(slaveID, 4096, 5);
                         Thread.Sleep(delay);
                         frequencySet = Convert.ToInt32(numericUpDownF10.Value * 100);
@@ -490,7 +495,7 @@ namespace ESModbus
                             if (backgroundWorkerPLC.CancellationPending == true)
                                 break;
                             Thread.Sleep(Convert.ToInt32(numericUpDownT10.Value) * 1000);
-                            numericUpDownF10.BackColor = Color.White;
+                            Invoke(new Action(() => numericUpDownF10.BackColor = Color.White));
                         }
                         else
                         {
@@ -502,22 +507,28 @@ namespace ESModbus
                         MessageBox.Show("Произошел сбой или ведомое устройство не подключено", "Ошибка!");
                     }
                 }
+                // A pass that holds no step, as when every time is 0, would otherwise spin at full
+                // CPU.
+                Thread.Sleep(delay);
             }
-            while (checkBoxCyclePLC.Checked);
+            while (checkBoxCyclePLC.Checked && !backgroundWorkerPLC.CancellationPending);
 
             // All ten highlights are reset here because steps that ended by break, error or limit
             // left theirs set.
-            numericUpDownF1.BackColor = Color.White;
-            numericUpDownF2.BackColor = Color.White;
-            numericUpDownF3.BackColor = Color.White;
-            numericUpDownF4.BackColor = Color.White;
-            numericUpDownF5.BackColor = Color.White;
-            numericUpDownF6.BackColor = Color.White;
-            numericUpDownF7.BackColor = Color.White;
-            numericUpDownF8.BackColor = Color.White;
-            numericUpDownF9.BackColor = Color.White;
-            numericUpDownF10.BackColor = Color.White;
-            buttonStartPLC1.BackColor = Color.Transparent;
+            Invoke(new Action(() =>
+            {
+                numericUpDownF1.BackColor = Color.White;
+                numericUpDownF2.BackColor = Color.White;
+                numericUpDownF3.BackColor = Color.White;
+                numericUpDownF4.BackColor = Color.White;
+                numericUpDownF5.BackColor = Color.White;
+                numericUpDownF6.BackColor = Color.White;
+                numericUpDownF7.BackColor = Color.White;
+                numericUpDownF8.BackColor = Color.White;
+                numericUpDownF9.BackColor = Color.White;
+                numericUpDownF10.BackColor = Color.White;
+                buttonStartPLC1.BackColor = Color.Transparent;
+            }));
             Application.DoEvents();
             // This final write runs on every exit path, including cancellation. It is not inside a
             // try, so a bus failure here surfaces as the worker's error instead of a message box.

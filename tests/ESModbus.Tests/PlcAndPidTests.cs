@@ -42,6 +42,9 @@ namespace ESModbus.Tests
         [Fact]
         public void PlcRepeatsItsCycleUntilStopped()
         {
+            // The worker must leave the controls to the thread that made them.
+            Control.CheckForIllegalCrossThreadCalls = true;
+            using (new Finally(() => Control.CheckForIllegalCrossThreadCalls = false))
             foreach (string stop in new[] { "buttonStopPLC1", "buttonStop" })
             {
                 using (var drive = new Drive())
@@ -49,13 +52,18 @@ namespace ESModbus.Tests
                 {
                     panel.Connect(drive);
                     panel.Tick();
-                    Step(panel, 1, 25, 1);
                     panel.Get<CheckBox>("checkBoxCyclePLC").Checked = true;
+                    var worker = panel.Get<BackgroundWorker>("backgroundWorkerPLC");
+                    // A cycle whose times are all 0 holds nowhere, and stops all the same.
+                    panel.Click("buttonStartPLC1");
+                    panel.Click(stop);
+                    Panel.WaitUntil(() => !worker.IsBusy, 5000);
+
+                    Step(panel, 1, 25, 1);
                     int start = drive.Log.Length;
                     panel.Click("buttonStartPLC1");
                     Panel.WaitUntil(() => drive.Writes(start).Count(w => w == "0x2000=5000") == 2, 10000);
                     panel.Click(stop);
-                    var worker = panel.Get<BackgroundWorker>("backgroundWorkerPLC");
                     Panel.WaitUntil(() => !worker.IsBusy, 10000);
 
                     Assert.Equal("0x1000=5", drive.Writes(start).Last());
