@@ -531,14 +531,14 @@ namespace ESModbus
             // replaced by the digit zero, giving 7030, and 23:59 gives 23059, which still fits an
             // Int16.
             DateTime pressureTime1 = (new DateTime(2017, 7, 7, Convert.ToInt16(this.comboBoxPressureH1.Text), Convert.ToInt16(this.comboBoxPressureM1.Text), Convert.ToInt16(0)));
-            string pressureTime2 = pressureTime1.ToShortTimeString();
+            string pressureTime2 = pressureTime1.ToString("HH:mm", System.Globalization.CultureInfo.InvariantCulture);
             // Replacing the colon with '0' rather than removing it keeps the minutes in the last
             // three digits. Later times therefore give larger numbers, so the two switch times can
             // be compared as integers.
             this.pressureTimeInt1 = Convert.ToInt16(pressureTime2.Replace(':', Convert.ToChar("0")));
 
             pressureTime1 = (new DateTime(2017, 7, 7, Convert.ToInt16(this.comboBoxPressureH2.Text), Convert.ToInt16(this.comboBoxPressureM2.Text), Convert.ToInt16(0)));
-            pressureTime2 = pressureTime1.ToShortTimeString();
+            pressureTime2 = pressureTime1.ToString("HH:mm", System.Globalization.CultureInfo.InvariantCulture);
             this.pressureTimeInt2 = Convert.ToInt16(pressureTime2.Replace(':', Convert.ToChar("0")));
 
             double pressureSet1 = Convert.ToDouble(this.numericUpDownPressure1.Value) / 1.01325;

@@ -563,12 +563,11 @@ namespace ESModbus
             while (true)
             {
                 DateTime dateTime = DateTime.Now;
-                // The short time is turned into a number by replacing the colon with 0, for
-                // example "14:30" gives 14030 and "9:05" gives 9005. This keeps the order of
-                // times, and 23:59 gives 23059, which fits in Int16. The stored switch times must
-                // use the same encoding. A short time format with extra text, such as an AM/PM
-                // suffix, makes the conversion throw.
-                string timeString = dateTime.ToShortTimeString();
+                // The 24-hour time, whatever the culture, is turned into a number by replacing the
+                // colon with 0, for example "14:30" gives 14030 and "09:05" gives 9005. This keeps
+                // the order of times, and 23:59 gives 23059, which fits in Int16. The stored switch
+                // times must use the same encoding.
+                string timeString = dateTime.ToString("HH:mm", System.Globalization.CultureInfo.InvariantCulture);
                 int timeInt = Convert.ToInt16(timeString.Replace(':', '0'));
                 // Being before both times or at/after both times means the time lies outside the
                 // span between them.
@@ -715,22 +714,29 @@ namespace ESModbus
                 // without writing again.
                 Thread.Sleep(100);
             }
-            // These writes are not in a try, so a bus failure here is raised from the click
-            // handler. Unknown models get no write.
-            if (model == 257)
+            // A bus failure here is reported as in СТОП, which writes the same values. Unknown
+            // models get no write.
+            try
             {
-                Master.WriteSingleRegister(slaveID, 3, 6);
-                Thread.Sleep(delay);
+                if (model == 257)
+                {
+                    Master.WriteSingleRegister(slaveID, 3, 6);
+                    Thread.Sleep(delay);
+                }
+                else if (model == 514)
+                {
+                    Master.WriteSingleRegister(slaveID, 7, 7);
+                    Thread.Sleep(delay);
+                }
+                else if (model == 1 || model == 3 || model == 4)
+                {
+                    Master.WriteSingleRegister(slaveID, 3, 7);
+                    Thread.Sleep(delay);
+                }
             }
-            else if (model == 514)
+            catch
             {
-                Master.WriteSingleRegister(slaveID, 7, 7);
-                Thread.Sleep(delay);
-            }
-            else if (model == 1 || model == 3 || model == 4)
-            {
-                Master.WriteSingleRegister(slaveID, 3, 7);
-                Thread.Sleep(delay);
+                MessageBox.Show("Перевести преобразователь в режим задания частоты через интерфейс не удалось", "Ошибка!");
             }
             timerIndication.Enabled = true;
         }

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -101,6 +102,11 @@ namespace ESModbus.Tests
         [Fact]
         public void PressureByTimeWritesTheTargetOfTheIntervalNowAndStopsOnCancel()
         {
+            // In a 12-hour culture too, whose short times end in AM or PM.
+            var thread = System.Threading.Thread.CurrentThread;
+            var culture = thread.CurrentCulture;
+            thread.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("en-US");
+            using (new Finally(() => { thread.CurrentCulture = culture; CultureInfo.DefaultThreadCurrentCulture = null; }))
             using (var drive = new Drive())
             using (var panel = new Panel())
             {
@@ -129,6 +135,15 @@ namespace ESModbus.Tests
                 Panel.WaitUntil(() => !worker.IsBusy, 5000);
                 Assert.Equal(new[] { "0x0003=6" }, drive.Writes(start));
                 Assert.True(panel.Get<Timer>("timerIndication").Enabled);
+
+                // A drive that does not answer the cancel is reported.
+                using (var boxes = new MessageBoxes())
+                {
+                    panel.Get<Timer>("timerIndication").Enabled = false;
+                    panel.Form.slaveID = 2;
+                    panel.Click("buttonPressureTimeCancel");
+                    Assert.Equal(new[] { "Перевести преобразователь в режим задания частоты через интерфейс не удалось" }, boxes.Texts);
+                }
             }
         }
     }
