@@ -36,10 +36,7 @@ namespace ESModbus.Tests
         {
             // A Bot API of the test's own: the poll after the skip fails, and the next brings an
             // edited message, which has no "message", and then a message from user 7.
-            var free = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            string url = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
+            string url = "http://127.0.0.1:" + BotApi.FreePort();
             var listener = new HttpListener();
             listener.Prefixes.Add(url + "/");
             listener.Start();

@@ -63,12 +63,19 @@ namespace ESModbus.Tests
         private int polls;
         private volatile bool listening;
 
-        public BotApi()
+        /// <summary>A port of 127.0.0.1 that nothing listens on.</summary>
+        public static int FreePort()
         {
             var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
             free.Start();
             int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
+            return port;
+        }
+
+        public BotApi()
+        {
+            int port = FreePort();
             Url = "http://127.0.0.1:" + port;
             var start = new ProcessStartInfo("mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TelegramBotApi.exe") + " " + port)
             {
