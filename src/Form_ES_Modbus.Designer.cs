@@ -15,9 +15,9 @@ namespace ESModbus
         {
             this.components = new System.ComponentModel.Container();
             this.menuStripMain = new System.Windows.Forms.MenuStrip();
-            this.пультToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.файлToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.помощьToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.помощьToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.справкаToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.сохранитьНастройкиToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.загрузитьНастройкиToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ToolStripMenuItemExit = new System.Windows.Forms.ToolStripMenuItem();
@@ -175,19 +175,19 @@ namespace ESModbus
             this.tabPageParameters.SuspendLayout();
             this.SuspendLayout();
             this.menuStripMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.пультToolStripMenuItem,
+            this.файлToolStripMenuItem,
             this.помощьToolStripMenuItem});
-            this.пультToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.файлToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.сохранитьНастройкиToolStripMenuItem,
             this.загрузитьНастройкиToolStripMenuItem,
             this.toolStripMenuItem1,
             this.ToolStripMenuItemExit});
-            this.пультToolStripMenuItem.Text = "Файл";
+            this.файлToolStripMenuItem.Text = "Файл";
             this.помощьToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.помощьToolStripMenuItem1,
+            this.справкаToolStripMenuItem,
             this.ToolStripMenuItemAbout});
             this.помощьToolStripMenuItem.Text = "Помощь";
-            this.помощьToolStripMenuItem1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.справкаToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.установкаСоединенияToolStripMenuItem,
             this.вкладкаПультToolStripMenuItem,
             this.вкладкаСкоростиToolStripMenuItem,
@@ -195,8 +195,8 @@ namespace ESModbus
             this.вкладкаПИДToolStripMenuItem,
             this.вкладкаПараметрыToolStripMenuItem,
             this.telegramботToolStripMenuItem});
-            this.помощьToolStripMenuItem1.Text = "Справка";
-            this.помощьToolStripMenuItem1.Click += new System.EventHandler(this.справкаToolStripMenuItem1_Click);
+            this.справкаToolStripMenuItem.Text = "Справка";
+            this.справкаToolStripMenuItem.Click += new System.EventHandler(this.справкаToolStripMenuItem_Click);
             this.сохранитьНастройкиToolStripMenuItem.Text = "Сохранить настройки";
             this.сохранитьНастройкиToolStripMenuItem.Click += new System.EventHandler(this.сохранитьНастройкиToolStripMenuItem_Click);
             this.загрузитьНастройкиToolStripMenuItem.Text = "Загрузить настройки";

@@ -500,7 +500,7 @@ namespace ESModbus
             timerIndication.Enabled = true;
         }
 
-private void справкаToolStripMenuItem1_Click(object sender, EventArgs e)
+private void справкаToolStripMenuItem_Click(object sender, EventArgs e)
         {
 
         }

@@ -114,7 +114,7 @@ namespace ESModbus
         private Button buttonRev;
         private Button buttonEnter;
         private MenuStrip menuStripMain;
-        private ToolStripMenuItem пультToolStripMenuItem;
+        private ToolStripMenuItem файлToolStripMenuItem;
         private ToolStripMenuItem ToolStripMenuItemExit;
         private ToolStripMenuItem помощьToolStripMenuItem;
         private ToolStripMenuItem ToolStripMenuItemAbout;
@@ -144,7 +144,7 @@ namespace ESModbus
         private Label labelStopBit;
         private NumericUpDown numericUpDownStopBit;
         private Button buttonConnect;
-        private ToolStripMenuItem помощьToolStripMenuItem1;
+        private ToolStripMenuItem справкаToolStripMenuItem;
         private NumericUpDown numericUpDownFreqSet6;
         private NumericUpDown numericUpDownFreqSet5;
         private NumericUpDown numericUpDownFreqSet4;
