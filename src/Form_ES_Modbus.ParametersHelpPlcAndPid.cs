@@ -12,10 +12,10 @@ namespace ESModbus
 
     public partial class Form_ES_Modbus : Form
     {
-        private string[,] arrES022;
-        private string[,] arrES025;
-        private string[,] arrES024;
-        private string[,] arrES026;
+        private string[,] parameterTableES022;
+        private string[,] parameterTableES025;
+        private string[,] parameterTableES024;
+        private string[,] parameterTableES026;
 
         /// <summary>
         /// Fills the four parameter tables from Parameters.json beside the program. Each row has
@@ -24,57 +24,57 @@ namespace ESModbus
         private void LoadParameterTables()
         {
             JObject tables = JObject.Parse(System.IO.File.ReadAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Parameters.json")));
-            this.arrES022 = tables["ES022"].ToObject<string[,]>();
-            this.arrES024 = tables["ES024"].ToObject<string[,]>();
-            this.arrES025 = tables["ES025"].ToObject<string[,]>();
-            this.arrES026 = tables["ES026"].ToObject<string[,]>();
+            this.parameterTableES022 = tables["ES022"].ToObject<string[,]>();
+            this.parameterTableES024 = tables["ES024"].ToObject<string[,]>();
+            this.parameterTableES025 = tables["ES025"].ToObject<string[,]>();
+            this.parameterTableES026 = tables["ES026"].ToObject<string[,]>();
         }
 
         private void buttonWrite_Click(object sender, EventArgs e)     //Запись значения параметра
         {
             // The parameter table is chosen by the model code read from the drive. For any other
-            // code, arr keeps whatever table it held before.
+            // code, the table it held before is kept.
             if (this.model == 257)
             {
-                this.arr = this.arrES022;
+                this.parameterTable = this.parameterTableES022;
             }
             else if (this.model == 1)
             {
-                this.arr = this.arrES024;
+                this.parameterTable = this.parameterTableES024;
             }
             else if ((this.model == 3) || (this.model == 4))
             {
-                this.arr = this.arrES026;
+                this.parameterTable = this.parameterTableES026;
             }
             else if (this.model == 514)
             {
-                this.arr = this.arrES025;
+                this.parameterTable = this.parameterTableES025;
             }
 
-            string parameterRef = this.comboBoxParameterSym1.Text + "." + this.comboBoxParameterSym2.Text;
+            string parameterKey = this.comboBoxParameterSym1.Text + "." + this.comboBoxParameterSym2.Text;
             // The value 500 marks "not found". Any other value after the loop means a row matched
             // and holds that row's register address.
             this.ParameterNumber = 500;
             // Each table row has 8 columns, so Length / 8 is the number of rows. Column 3 holds
             // the group.number reference, 0 the address, 4 the name, 5 the range, 6 the default
             // and 7 the access mode.
-            for (int i = 0; i <= ((this.arr.Length / 8) - 1); i++)
+            for (int i = 0; i <= ((this.parameterTable.Length / 8) - 1); i++)
             {
-                if (this.arr[i, 3] == parameterRef)
+                if (this.parameterTable[i, 3] == parameterKey)
                 {
-                    this.ParameterNumber = Convert.ToUInt16(this.arr[i, 0]);
-                    this.labelParameterName.Text = Convert.ToString(this.arr[i, 4]);
-                    this.textBoxParameterValues.Text = Convert.ToString(this.arr[i, 5]);
-                    this.labelParameterMainValue.Text = "По умолчанию " + Convert.ToString(this.arr[i, 6]);
+                    this.ParameterNumber = Convert.ToUInt16(this.parameterTable[i, 0]);
+                    this.labelParameterName.Text = Convert.ToString(this.parameterTable[i, 4]);
+                    this.textBoxParameterValues.Text = Convert.ToString(this.parameterTable[i, 5]);
+                    this.labelParameterMainValue.Text = "По умолчанию " + Convert.ToString(this.parameterTable[i, 6]);
 
                     // The button colour shows the access mode: yellow means the value can be
                     // written in standby only, green means it can be written at any time, and red
                     // means read-only.
-                    if (this.arr[i, 7] == "Standby")
+                    if (this.parameterTable[i, 7] == "Standby")
                     {
                         this.buttonWrite.BackColor = System.Drawing.Color.Yellow;
                     }
-                    else if (this.arr[i, 7] == "Yes")
+                    else if (this.parameterTable[i, 7] == "Yes")
                     {
                         this.buttonWrite.BackColor = System.Drawing.Color.Green;
                     }

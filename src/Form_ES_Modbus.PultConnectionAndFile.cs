@@ -779,43 +779,43 @@ private void справкаToolStripMenuItem_Click(object sender, EventArgs e)
         /// </summary>
         private void buttonRead_Click(object sender, EventArgs e)
         {
-            // An unknown model keeps whatever table arr held before, or the empty one it starts with.
+            // An unknown model keeps the table it held before, or the empty one it starts with.
             if (model == 257)
             {
-                arr = arrES022;
+                parameterTable = parameterTableES022;
             }
             else if (model == 1)
             {
-                arr = arrES024;
+                parameterTable = parameterTableES024;
             }
             else if (model == 3 || model == 4)
             {
-                arr = arrES026;
+                parameterTable = parameterTableES026;
             }
             else if (model == 514)
             {
-                arr = arrES025;
+                parameterTable = parameterTableES025;
             }
-            string Parameterkey = comboBoxParameterSym1.Text + '.' + comboBoxParameterSym2.Text;
+            string parameterKey = comboBoxParameterSym1.Text + '.' + comboBoxParameterSym2.Text;
             // 500 marks "not found"; a table entry whose register is 500 would look the same.
             ParameterNumber = 500;
-            // arr.Length / 8 is the number of rows in a table with 8 columns.
-            for (int i = 0; i <= arr.Length / 8 - 1; i++)
+            // parameterTable.Length / 8 is the number of rows in a table with 8 columns.
+            for (int i = 0; i <= parameterTable.Length / 8 - 1; i++)
             {
-                if (arr[i, 3] == Parameterkey)
+                if (parameterTable[i, 3] == parameterKey)
                 {
-                    ParameterNumber = Convert.ToUInt16(arr[i, 0]);
-                    labelParameterName.Text = Convert.ToString(arr[i, 4]);
-                    textBoxParameterValues.Text = Convert.ToString(arr[i, 5]);
-                    labelParameterMainValue.Text = "По умолчанию " + Convert.ToString(arr[i, 6]);
+                    ParameterNumber = Convert.ToUInt16(parameterTable[i, 0]);
+                    labelParameterName.Text = Convert.ToString(parameterTable[i, 4]);
+                    textBoxParameterValues.Text = Convert.ToString(parameterTable[i, 5]);
+                    labelParameterMainValue.Text = "По умолчанию " + Convert.ToString(parameterTable[i, 6]);
 
                     // The write button's colour shows writability: yellow for Standby, green for
                     // Yes, red otherwise.
-                    if (arr[i, 7] == "Standby")
+                    if (parameterTable[i, 7] == "Standby")
                     {
                         this.buttonWrite.BackColor = Color.Yellow;
                     }
-                    else if (arr[i, 7] == "Yes")
+                    else if (parameterTable[i, 7] == "Yes")
                     {
                         this.buttonWrite.BackColor = Color.Green;
                     }
@@ -827,9 +827,9 @@ private void справкаToolStripMenuItem_Click(object sender, EventArgs e)
             {
                 try
                 {
-                    var Parameterarr = Master.ReadHoldingRegisters((byte)slaveID, ParameterNumber, 1);
+                    var registers = Master.ReadHoldingRegisters((byte)slaveID, ParameterNumber, 1);
                     Thread.Sleep(delay);
-                    this.textBoxParameterValue.Text = Convert.ToString(Parameterarr[0]);
+                    this.textBoxParameterValue.Text = Convert.ToString(registers[0]);
                 }
                 catch
                 {

@@ -66,7 +66,7 @@ namespace ESModbus
         /// The table starts empty, so reading or writing a parameter before a model is known finds
         /// no parameter.
         /// </summary>
-        string[,] arr = new string[0, 8];
+        string[,] parameterTable = new string[0, 8];
         ushort[] steparr;
 
         /// <summary>
