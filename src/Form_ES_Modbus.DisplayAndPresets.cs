@@ -51,7 +51,7 @@ namespace ESModbus
                     FSet_r[0] = Convert.ToUInt16(FSet_r[0] * 10);
                     Work_r[0] = Convert.ToUInt16(Work_r[0] * 10);
                 }
-                // The maximum is read again on every tick. Radiobutton checks against the last value
+                // The maximum is read again on every tick. SetPresetF checks against the last value
                 // stored here.
                 frequencyMax = Master.ReadHoldingRegisters(slaveID, FMaxReg, 1);
                 Thread.Sleep(delay);
@@ -136,7 +136,7 @@ namespace ESModbus
         /// A negative FreqSet means reverse. The magnitude goes to the frequency register and the
         /// sign picks the direction.
         /// </summary>
-        public void Radiobutton(decimal FreqSet)
+        public void SetPresetF(decimal FreqSet)
         {
             buttonPressureSet.BackColor = System.Drawing.Color.Transparent;
 

@@ -181,7 +181,7 @@ namespace ESModbus
             // coefficient used for each sensor range equals 40 divided by the upper bound in bar,
             // so the result runs from 10 at zero to 50 at the top of the range, written in tenths.
             double pressureSet1 = Convert.ToDouble(this.numericUpDownPressureSet.Value) / 1.01325;
-            decimal pressureSetValue = 0;
+            decimal sensorRangeMaximum = 0;
 
             if (this.comboBoxSensorRange.Text == "0 - 6 бар")
             {
@@ -189,7 +189,7 @@ namespace ESModbus
                 // times 6.667 gives 19.74, plus 10 gives 29.74, times 10 gives 297.4, which is
                 // stored as 297.
                 this.pressureSetPercent = Convert.ToUInt16(10 * (Convert.ToDouble(10) + 6.666666666666667 * pressureSet1));
-                pressureSetValue = 6;
+                sensorRangeMaximum = 6;
             }
             else if (this.comboBoxSensorRange.Text == "0 - 10 бар")
             {
@@ -197,23 +197,23 @@ namespace ESModbus
                 // times 4 gives 11.84, plus 10 gives 21.84, times 10 gives 218.4, which is stored
                 // as 218.
                 this.pressureSetPercent = Convert.ToUInt16(10 * (Convert.ToDouble(10) + 4 * pressureSet1));
-                pressureSetValue = 10;
+                sensorRangeMaximum = 10;
             }
             else if (this.comboBoxSensorRange.Text == "0 - 16 бар")
             {
                 this.pressureSetPercent = Convert.ToUInt16(10 * (Convert.ToDouble(10) + 2.5 * pressureSet1));
-                pressureSetValue = 16;
+                sensorRangeMaximum = 16;
             }
             else if (this.comboBoxSensorRange.Text == "0 - 25 бар")
             {
                 this.pressureSetPercent = Convert.ToUInt16(10 * (Convert.ToDouble(10) + 1.6 * pressureSet1));
-                pressureSetValue = 25;
+                sensorRangeMaximum = 25;
             }
 
             // This check compares the raw entered value with the upper bound of the sensor range.
             // If no known range text is selected, the bound stays 0, so any positive value is
             // refused.
-            if (this.numericUpDownPressureSet.Value > pressureSetValue)
+            if (this.numericUpDownPressureSet.Value > sensorRangeMaximum)
             {
                 MessageBox.Show("Задание давления не может быть больше верхней границы диапазона датчика", "Ошибка!");
             }
@@ -530,20 +530,20 @@ namespace ESModbus
             // a single comparable number. For example, 07:30 becomes "07030" after the colon is
             // replaced by the digit zero, giving 7030, and 23:59 gives 23059, which still fits an
             // Int16.
-            DateTime pressureTime1 = (new DateTime(2017, 7, 7, Convert.ToInt16(this.comboBoxPressureH1.Text), Convert.ToInt16(this.comboBoxPressureM1.Text), Convert.ToInt16(0)));
-            string pressureTime2 = pressureTime1.ToString("HH:mm", System.Globalization.CultureInfo.InvariantCulture);
+            DateTime pressureTime = (new DateTime(2017, 7, 7, Convert.ToInt16(this.comboBoxPressureH1.Text), Convert.ToInt16(this.comboBoxPressureM1.Text), Convert.ToInt16(0)));
+            string pressureTimeText = pressureTime.ToString("HH:mm", System.Globalization.CultureInfo.InvariantCulture);
             // Replacing the colon with '0' rather than removing it keeps the minutes in the last
             // three digits. Later times therefore give larger numbers, so the two switch times can
             // be compared as integers.
-            this.pressureTimeInt1 = Convert.ToInt16(pressureTime2.Replace(':', Convert.ToChar("0")));
+            this.pressureTimeInt1 = Convert.ToInt16(pressureTimeText.Replace(':', Convert.ToChar("0")));
 
-            pressureTime1 = (new DateTime(2017, 7, 7, Convert.ToInt16(this.comboBoxPressureH2.Text), Convert.ToInt16(this.comboBoxPressureM2.Text), Convert.ToInt16(0)));
-            pressureTime2 = pressureTime1.ToString("HH:mm", System.Globalization.CultureInfo.InvariantCulture);
-            this.pressureTimeInt2 = Convert.ToInt16(pressureTime2.Replace(':', Convert.ToChar("0")));
+            pressureTime = (new DateTime(2017, 7, 7, Convert.ToInt16(this.comboBoxPressureH2.Text), Convert.ToInt16(this.comboBoxPressureM2.Text), Convert.ToInt16(0)));
+            pressureTimeText = pressureTime.ToString("HH:mm", System.Globalization.CultureInfo.InvariantCulture);
+            this.pressureTimeInt2 = Convert.ToInt16(pressureTimeText.Replace(':', Convert.ToChar("0")));
 
             double pressureSet1 = Convert.ToDouble(this.numericUpDownPressure1.Value) / 1.01325;
             double pressureSet2 = Convert.ToDouble(this.numericUpDownPressure2.Value) / 1.01325;
-            decimal pressureSetValue = 0;
+            decimal sensorRangeMaximum = 0;
 
             if (this.comboBoxSensorRange.Text == "0 - 6 бар")
             {
@@ -552,30 +552,30 @@ namespace ESModbus
                 // times.
                 this.pressureSetPercent1 = Convert.ToUInt16(10 * (Convert.ToDouble(10) + 6.666666666666667 * pressureSet1));
                 this.pressureSetPercent2 = Convert.ToUInt16(10 * (Convert.ToDouble(10) + 6.666666666666667 * pressureSet2));
-                pressureSetValue = 6;
+                sensorRangeMaximum = 6;
             }
             else if (this.comboBoxSensorRange.Text == "0 - 10 бар")
             {
                 this.pressureSetPercent1 = Convert.ToUInt16(10 * (Convert.ToDouble(10) + 4 * pressureSet1));
                 this.pressureSetPercent2 = Convert.ToUInt16(10 * (Convert.ToDouble(10) + 4 * pressureSet2));
-                pressureSetValue = 10;
+                sensorRangeMaximum = 10;
             }
             else if (this.comboBoxSensorRange.Text == "0 - 16 бар")
             {
                 this.pressureSetPercent1 = Convert.ToUInt16(10 * (Convert.ToDouble(10) + 2.5 * pressureSet1));
                 this.pressureSetPercent2 = Convert.ToUInt16(10 * (Convert.ToDouble(10) + 2.5 * pressureSet2));
-                pressureSetValue = 16;
+                sensorRangeMaximum = 16;
             }
             else if (this.comboBoxSensorRange.Text == "0 - 25 бар")
             {
                 this.pressureSetPercent1 = Convert.ToUInt16(10 * (Convert.ToDouble(10) + 1.6 * pressureSet1));
                 this.pressureSetPercent2 = Convert.ToUInt16(10 * (Convert.ToDouble(10) + 1.6 * pressureSet2));
-                pressureSetValue = 25;
+                sensorRangeMaximum = 25;
             }
 
             // The run is refused if either target is above the sensor bound. With no known range
             // text selected, the bound stays 0.
-            if ((this.numericUpDownPressure1.Value > pressureSetValue) || (this.numericUpDownPressure2.Value > pressureSetValue))
+            if ((this.numericUpDownPressure1.Value > sensorRangeMaximum) || (this.numericUpDownPressure2.Value > sensorRangeMaximum))
             {
                 MessageBox.Show("Задание давления не может быть больше верхней границы диапазона датчика", "Ошибка!");
             }

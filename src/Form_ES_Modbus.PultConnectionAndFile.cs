@@ -104,30 +104,30 @@ namespace ESModbus
             buttonPressureSet.BackColor = Color.Transparent;
             try
             {
-                var Arr = Master.ReadHoldingRegisters((byte)slaveID, 0x1000, 1);
+                var runRegister = Master.ReadHoldingRegisters((byte)slaveID, 0x1000, 1);
                 Thread.Sleep(delay);
 
                 // Forward maps to reverse and back (1<->2 for run, 3<->4 for jog), and only when
                 // the value read agrees with the stored direction.
-                if (Arr[0] != 0x0000 && Arr[0] != 0x0005 && Arr[0] != 0x0006 && Arr[0] != 0x0008)
+                if (runRegister[0] != 0x0000 && runRegister[0] != 0x0005 && runRegister[0] != 0x0006 && runRegister[0] != 0x0008)
                 {
-                    if (reverse == 0x0001 && Arr[0] == 0x0001)
+                    if (reverse == 0x0001 && runRegister[0] == 0x0001)
                     {
                         Master.WriteSingleRegister((byte)slaveID, 0x1000, 0x0002);
                         Thread.Sleep(delay);
 
                     }
-                    else if (reverse == 0x0002 && Arr[0] == 0x0002)
+                    else if (reverse == 0x0002 && runRegister[0] == 0x0002)
                     {
                         Master.WriteSingleRegister((byte)slaveID, 0x1000, 0x0001);
                         Thread.Sleep(delay);
                     }
-                    else if (reverse == 0x0001 && Arr[0] == 0x0003)
+                    else if (reverse == 0x0001 && runRegister[0] == 0x0003)
                     {
                         Master.WriteSingleRegister((byte)slaveID, 0x1000, 0x0004);
                         Thread.Sleep(delay);
                     }
-                    else if (reverse == 0x0002 && Arr[0] == 0x0004)
+                    else if (reverse == 0x0002 && runRegister[0] == 0x0004)
                     {
                         Master.WriteSingleRegister((byte)slaveID, 0x1000, 0x0003);
                         Thread.Sleep(delay);
@@ -168,12 +168,12 @@ namespace ESModbus
                 Thread.Sleep(delay);
                 // Convert.ToInt16 throws OverflowException for register values above 32767; the
                 // catch below reports this as a link failure.
-                int StepInt = Convert.ToInt16(Steparr[0]);
+                int step = Convert.ToInt16(Steparr[0]);
                 if (domainUpDownStart.Text == "Вращение ВПЕРЕД")
                 {
                     // While jogging (3 or 4) a normal run is refused, so the operator must stop
                     // before leaving jog.
-                    if (StepInt != 0x0003 && StepInt != 0x0004)
+                    if (step != 0x0003 && step != 0x0004)
                     {
                         Master.WriteSingleRegister((byte)slaveID, 0x1000, 0x0001);
                         Thread.Sleep(delay);
@@ -187,7 +187,7 @@ namespace ESModbus
                 }
                 else if (domainUpDownStart.Text == "Вращение НАЗАД")
                 {
-                    if (StepInt != 0x0003 && StepInt != 0x0004)
+                    if (step != 0x0003 && step != 0x0004)
                     {
                         Master.WriteSingleRegister((byte)slaveID, 0x1000, 0x0002);
                         Thread.Sleep(delay);
@@ -381,8 +381,8 @@ namespace ESModbus
             {
                 iParity = Parity.Odd;
             }
-            byte u = Convert.ToByte(numericUpDownStopBit.Value);
-            if (u == 0x01)
+            byte stopBitCount = Convert.ToByte(numericUpDownStopBit.Value);
+            if (stopBitCount == 0x01)
             {
                 iStopBits = StopBits.One;
             }
@@ -511,36 +511,36 @@ private void справкаToolStripMenuItem_Click(object sender, EventArgs e)
 
         /// <summary>
         /// CheckedChanged fires for both the button losing its check and the one gaining it, so
-        /// Radiobutton is called twice per switch.
+        /// SetPresetF is called twice per switch.
         /// </summary>
         private void radioButtonFreq1_CheckedChanged(object sender, EventArgs e)
         {
-            Radiobutton(numericUpDownFreqSet1.Value);
+            SetPresetF(numericUpDownFreqSet1.Value);
         }
 
         private void radioButtonFreq2_CheckedChanged(object sender, EventArgs e)
         {
-            Radiobutton(numericUpDownFreqSet2.Value);
+            SetPresetF(numericUpDownFreqSet2.Value);
         }
 
         private void radioButtonFreq3_CheckedChanged(object sender, EventArgs e)
         {
-            Radiobutton(numericUpDownFreqSet3.Value);
+            SetPresetF(numericUpDownFreqSet3.Value);
         }
 
         private void radioButtonFreq4_CheckedChanged(object sender, EventArgs e)
         {
-            Radiobutton(numericUpDownFreqSet4.Value);
+            SetPresetF(numericUpDownFreqSet4.Value);
         }
 
         private void radioButtonFreq5_CheckedChanged(object sender, EventArgs e)
         {
-            Radiobutton(numericUpDownFreqSet5.Value);
+            SetPresetF(numericUpDownFreqSet5.Value);
         }
 
         private void radioButtonFreq6_CheckedChanged(object sender, EventArgs e)
         {
-            Radiobutton(numericUpDownFreqSet6.Value);
+            SetPresetF(numericUpDownFreqSet6.Value);
         }
 
         private void numericUpDownFreqSet1_ValueChanged(object sender, EventArgs e)

@@ -195,8 +195,8 @@ namespace ESModbus
 
             int offset = 0;
             string url_p = string.Format("{0}/getUpdates?offset={1}", url, offset + 1);
-            string html = client.DownloadString(url_p);
-            result = JObject.Parse(html)["result"].ToArray();
+            string json = client.DownloadString(url_p);
+            result = JObject.Parse(json)["result"].ToArray();
             foreach (var message in result)
             {
                 offset = Convert.ToInt32(message["update_id"]);
@@ -209,8 +209,8 @@ namespace ESModbus
                 try
                 {
                     url_p = string.Format("{0}/getUpdates?offset={1}", url, offset + 1);
-                    html = client.DownloadString(url_p);
-                    result = JObject.Parse(html)["result"].ToArray();
+                    json = client.DownloadString(url_p);
+                    result = JObject.Parse(json)["result"].ToArray();
 
                     foreach (JToken message in result)
                     {
@@ -226,13 +226,13 @@ namespace ESModbus
                             text = message["message"]["text"].ToString();
                             text = answer(text);
                             url_p = string.Format("{0}/sendMessage?chat_id={1}&text={2}", url, from, text);
-                            html = client.DownloadString(url_p);
+                            json = client.DownloadString(url_p);
                         }
                         catch
                         {
                             text = "Произошел сбой или ведомое устройство не подключено. Пожалуйста, повторите команду.";
                             url_p = string.Format("{0}/sendMessage?chat_id={1}&text={2}", url, from, text);
-                            html = client.DownloadString(url_p);
+                            json = client.DownloadString(url_p);
                         }
                     }
                 }
