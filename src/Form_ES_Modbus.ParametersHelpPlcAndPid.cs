@@ -188,7 +188,7 @@ namespace ESModbus
                 // Worked example for the 0 - 6 bar range with 3 entered: 3 / 1.01325 = 2.961,
                 // times 6.667 gives 19.74, plus 10 gives 29.74, times 10 gives 297.4, which is
                 // stored as 297.
-                this.pressureSetPercent = Convert.ToUInt16(10 * (Convert.ToDouble(10) + 6.666666666666667 * pressureSet1));
+                this.pressureSetPercent = Convert.ToUInt16(10 * (10 + 6.666666666666667 * pressureSet1));
                 sensorRangeMaximum = 6;
             }
             else if (this.comboBoxSensorRange.Text == "0 - 10 бар")
@@ -196,17 +196,17 @@ namespace ESModbus
                 // Worked example for the 0 - 10 bar range with 3 entered: 3 / 1.01325 = 2.961,
                 // times 4 gives 11.84, plus 10 gives 21.84, times 10 gives 218.4, which is stored
                 // as 218.
-                this.pressureSetPercent = Convert.ToUInt16(10 * (Convert.ToDouble(10) + 4 * pressureSet1));
+                this.pressureSetPercent = Convert.ToUInt16(10 * (10 + 4 * pressureSet1));
                 sensorRangeMaximum = 10;
             }
             else if (this.comboBoxSensorRange.Text == "0 - 16 бар")
             {
-                this.pressureSetPercent = Convert.ToUInt16(10 * (Convert.ToDouble(10) + 2.5 * pressureSet1));
+                this.pressureSetPercent = Convert.ToUInt16(10 * (10 + 2.5 * pressureSet1));
                 sensorRangeMaximum = 16;
             }
             else if (this.comboBoxSensorRange.Text == "0 - 25 бар")
             {
-                this.pressureSetPercent = Convert.ToUInt16(10 * (Convert.ToDouble(10) + 1.6 * pressureSet1));
+                this.pressureSetPercent = Convert.ToUInt16(10 * (10 + 1.6 * pressureSet1));
                 sensorRangeMaximum = 25;
             }
 
@@ -272,11 +272,11 @@ namespace ESModbus
         {
             // The pressure steps by 0.1. While the button is held, the step grows to 1 after 2
             // seconds and to 2 after 4 seconds.
-            this.numericUpDownPressureSet.Increment = Convert.ToDecimal(0.1);
+            this.numericUpDownPressureSet.Increment = 0.1m;
 
-            this.numericUpDownPressureSet.Accelerations.Add(new NumericUpDownAcceleration(2, Convert.ToDecimal(1.0)));
+            this.numericUpDownPressureSet.Accelerations.Add(new NumericUpDownAcceleration(2, 1));
 
-            this.numericUpDownPressureSet.Accelerations.Add(new NumericUpDownAcceleration(4, Convert.ToDecimal(2.0)));
+            this.numericUpDownPressureSet.Accelerations.Add(new NumericUpDownAcceleration(4, 2));
         }
 
         private void buttonStartPLC1_Click(object sender, EventArgs e)      //кнопка Пуск ПЛК
@@ -318,182 +318,182 @@ namespace ESModbus
         {
             // While the button is held, the step grows to 1 after 2 seconds, to 2 after 4 seconds
             // and to 5 after 6 seconds.
-            this.numericUpDownF1.Accelerations.Add(new NumericUpDownAcceleration(2, Convert.ToDecimal(1.0)));
+            this.numericUpDownF1.Accelerations.Add(new NumericUpDownAcceleration(2, 1));
 
-            this.numericUpDownF1.Accelerations.Add(new NumericUpDownAcceleration(4, Convert.ToDecimal(2.0)));
+            this.numericUpDownF1.Accelerations.Add(new NumericUpDownAcceleration(4, 2));
 
-            this.numericUpDownF1.Accelerations.Add(new NumericUpDownAcceleration(6, Convert.ToDecimal(5.0)));
+            this.numericUpDownF1.Accelerations.Add(new NumericUpDownAcceleration(6, 5));
         }
 
         private void numericUpDownF2_ValueChanged(object sender, EventArgs e)     //Установка "быстрой прокрутки" для значения скорости
         {
-            this.numericUpDownF2.Accelerations.Add(new NumericUpDownAcceleration(2, Convert.ToDecimal(1.0)));
+            this.numericUpDownF2.Accelerations.Add(new NumericUpDownAcceleration(2, 1));
 
-            this.numericUpDownF2.Accelerations.Add(new NumericUpDownAcceleration(4, Convert.ToDecimal(2.0)));
+            this.numericUpDownF2.Accelerations.Add(new NumericUpDownAcceleration(4, 2));
 
-            this.numericUpDownF2.Accelerations.Add(new NumericUpDownAcceleration(6, Convert.ToDecimal(5.0)));
+            this.numericUpDownF2.Accelerations.Add(new NumericUpDownAcceleration(6, 5));
         }
 
         private void numericUpDownF3_ValueChanged(object sender, EventArgs e)     //Установка "быстрой прокрутки" для значения скорости
         {
-            this.numericUpDownF3.Accelerations.Add(new NumericUpDownAcceleration(2, Convert.ToDecimal(1.0)));
+            this.numericUpDownF3.Accelerations.Add(new NumericUpDownAcceleration(2, 1));
 
-            this.numericUpDownF3.Accelerations.Add(new NumericUpDownAcceleration(4, Convert.ToDecimal(2.0)));
+            this.numericUpDownF3.Accelerations.Add(new NumericUpDownAcceleration(4, 2));
 
-            this.numericUpDownF3.Accelerations.Add(new NumericUpDownAcceleration(6, Convert.ToDecimal(5.0)));
+            this.numericUpDownF3.Accelerations.Add(new NumericUpDownAcceleration(6, 5));
         }
 
         private void numericUpDownF4_ValueChanged(object sender, EventArgs e)     //Установка "быстрой прокрутки" для значения скорости
         {
-            this.numericUpDownF4.Accelerations.Add(new NumericUpDownAcceleration(2, Convert.ToDecimal(1.0)));
+            this.numericUpDownF4.Accelerations.Add(new NumericUpDownAcceleration(2, 1));
 
-            this.numericUpDownF4.Accelerations.Add(new NumericUpDownAcceleration(4, Convert.ToDecimal(2.0)));
+            this.numericUpDownF4.Accelerations.Add(new NumericUpDownAcceleration(4, 2));
 
-            this.numericUpDownF4.Accelerations.Add(new NumericUpDownAcceleration(6, Convert.ToDecimal(5.0)));
+            this.numericUpDownF4.Accelerations.Add(new NumericUpDownAcceleration(6, 5));
         }
 
         private void numericUpDownF5_ValueChanged(object sender, EventArgs e)     //Установка "быстрой прокрутки" для значения скорости
         {
-            this.numericUpDownF5.Accelerations.Add(new NumericUpDownAcceleration(2, Convert.ToDecimal(1.0)));
+            this.numericUpDownF5.Accelerations.Add(new NumericUpDownAcceleration(2, 1));
 
-            this.numericUpDownF5.Accelerations.Add(new NumericUpDownAcceleration(4, Convert.ToDecimal(2.0)));
+            this.numericUpDownF5.Accelerations.Add(new NumericUpDownAcceleration(4, 2));
 
-            this.numericUpDownF5.Accelerations.Add(new NumericUpDownAcceleration(6, Convert.ToDecimal(5.0)));
+            this.numericUpDownF5.Accelerations.Add(new NumericUpDownAcceleration(6, 5));
         }
 
         private void numericUpDownF6_ValueChanged(object sender, EventArgs e)     //Установка "быстрой прокрутки" для значения скорости
         {
-            this.numericUpDownF6.Accelerations.Add(new NumericUpDownAcceleration(2, Convert.ToDecimal(1.0)));
+            this.numericUpDownF6.Accelerations.Add(new NumericUpDownAcceleration(2, 1));
 
-            this.numericUpDownF6.Accelerations.Add(new NumericUpDownAcceleration(4, Convert.ToDecimal(2.0)));
+            this.numericUpDownF6.Accelerations.Add(new NumericUpDownAcceleration(4, 2));
 
-            this.numericUpDownF6.Accelerations.Add(new NumericUpDownAcceleration(6, Convert.ToDecimal(5.0)));
+            this.numericUpDownF6.Accelerations.Add(new NumericUpDownAcceleration(6, 5));
         }
 
         private void numericUpDownF7_ValueChanged(object sender, EventArgs e)     //Установка "быстрой прокрутки" для значения скорости
         {
-            this.numericUpDownF7.Accelerations.Add(new NumericUpDownAcceleration(2, Convert.ToDecimal(1.0)));
+            this.numericUpDownF7.Accelerations.Add(new NumericUpDownAcceleration(2, 1));
 
-            this.numericUpDownF7.Accelerations.Add(new NumericUpDownAcceleration(4, Convert.ToDecimal(2.0)));
+            this.numericUpDownF7.Accelerations.Add(new NumericUpDownAcceleration(4, 2));
 
-            this.numericUpDownF7.Accelerations.Add(new NumericUpDownAcceleration(6, Convert.ToDecimal(5.0)));
+            this.numericUpDownF7.Accelerations.Add(new NumericUpDownAcceleration(6, 5));
         }
 
         private void numericUpDownF8_ValueChanged(object sender, EventArgs e)     //Установка "быстрой прокрутки" для значения скорости
         {
-            this.numericUpDownF8.Accelerations.Add(new NumericUpDownAcceleration(2, Convert.ToDecimal(1.0)));
+            this.numericUpDownF8.Accelerations.Add(new NumericUpDownAcceleration(2, 1));
 
-            this.numericUpDownF8.Accelerations.Add(new NumericUpDownAcceleration(4, Convert.ToDecimal(2.0)));
+            this.numericUpDownF8.Accelerations.Add(new NumericUpDownAcceleration(4, 2));
 
-            this.numericUpDownF8.Accelerations.Add(new NumericUpDownAcceleration(6, Convert.ToDecimal(5.0)));
+            this.numericUpDownF8.Accelerations.Add(new NumericUpDownAcceleration(6, 5));
         }
 
         private void numericUpDownF9_ValueChanged(object sender, EventArgs e)     //Установка "быстрой прокрутки" для значения скорости
         {
-            this.numericUpDownF9.Accelerations.Add(new NumericUpDownAcceleration(2, Convert.ToDecimal(1.0)));
+            this.numericUpDownF9.Accelerations.Add(new NumericUpDownAcceleration(2, 1));
 
-            this.numericUpDownF9.Accelerations.Add(new NumericUpDownAcceleration(4, Convert.ToDecimal(2.0)));
+            this.numericUpDownF9.Accelerations.Add(new NumericUpDownAcceleration(4, 2));
 
-            this.numericUpDownF9.Accelerations.Add(new NumericUpDownAcceleration(6, Convert.ToDecimal(5.0)));
+            this.numericUpDownF9.Accelerations.Add(new NumericUpDownAcceleration(6, 5));
         }
 
         private void numericUpDownF10_ValueChanged(object sender, EventArgs e)     //Установка "быстрой прокрутки" для значения скорости
         {
-            this.numericUpDownF10.Accelerations.Add(new NumericUpDownAcceleration(2, Convert.ToDecimal(1.0)));
+            this.numericUpDownF10.Accelerations.Add(new NumericUpDownAcceleration(2, 1));
 
-            this.numericUpDownF10.Accelerations.Add(new NumericUpDownAcceleration(4, Convert.ToDecimal(2.0)));
+            this.numericUpDownF10.Accelerations.Add(new NumericUpDownAcceleration(4, 2));
 
-            this.numericUpDownF10.Accelerations.Add(new NumericUpDownAcceleration(6, Convert.ToDecimal(5.0)));
+            this.numericUpDownF10.Accelerations.Add(new NumericUpDownAcceleration(6, 5));
         }
 
         private void numericUpDownT1_ValueChanged(object sender, EventArgs e)    //Установка "быстрой прокрутки" для значения времени
         {
-            this.numericUpDownT1.Accelerations.Add(new NumericUpDownAcceleration(2, Convert.ToDecimal(1.0)));
+            this.numericUpDownT1.Accelerations.Add(new NumericUpDownAcceleration(2, 1));
 
-            this.numericUpDownT1.Accelerations.Add(new NumericUpDownAcceleration(4, Convert.ToDecimal(2.0)));
+            this.numericUpDownT1.Accelerations.Add(new NumericUpDownAcceleration(4, 2));
 
-            this.numericUpDownT1.Accelerations.Add(new NumericUpDownAcceleration(6, Convert.ToDecimal(5.0)));
+            this.numericUpDownT1.Accelerations.Add(new NumericUpDownAcceleration(6, 5));
         }
 
         private void numericUpDownT2_ValueChanged(object sender, EventArgs e)     //Установка "быстрой прокрутки" для значения времени
         {
-            this.numericUpDownT2.Accelerations.Add(new NumericUpDownAcceleration(2, Convert.ToDecimal(1.0)));
+            this.numericUpDownT2.Accelerations.Add(new NumericUpDownAcceleration(2, 1));
 
-            this.numericUpDownT2.Accelerations.Add(new NumericUpDownAcceleration(4, Convert.ToDecimal(2.0)));
+            this.numericUpDownT2.Accelerations.Add(new NumericUpDownAcceleration(4, 2));
 
-            this.numericUpDownT2.Accelerations.Add(new NumericUpDownAcceleration(6, Convert.ToDecimal(5.0)));
+            this.numericUpDownT2.Accelerations.Add(new NumericUpDownAcceleration(6, 5));
         }
 
         private void numericUpDownT3_ValueChanged(object sender, EventArgs e)     //Установка "быстрой прокрутки" для значения времени
         {
-            this.numericUpDownT3.Accelerations.Add(new NumericUpDownAcceleration(2, Convert.ToDecimal(1.0)));
+            this.numericUpDownT3.Accelerations.Add(new NumericUpDownAcceleration(2, 1));
 
-            this.numericUpDownT3.Accelerations.Add(new NumericUpDownAcceleration(4, Convert.ToDecimal(2.0)));
+            this.numericUpDownT3.Accelerations.Add(new NumericUpDownAcceleration(4, 2));
 
-            this.numericUpDownT3.Accelerations.Add(new NumericUpDownAcceleration(6, Convert.ToDecimal(5.0)));
+            this.numericUpDownT3.Accelerations.Add(new NumericUpDownAcceleration(6, 5));
         }
 
         private void numericUpDownT4_ValueChanged(object sender, EventArgs e)     //Установка "быстрой прокрутки" для значения времени
         {
-            this.numericUpDownT4.Accelerations.Add(new NumericUpDownAcceleration(2, Convert.ToDecimal(1.0)));
+            this.numericUpDownT4.Accelerations.Add(new NumericUpDownAcceleration(2, 1));
 
-            this.numericUpDownT4.Accelerations.Add(new NumericUpDownAcceleration(4, Convert.ToDecimal(2.0)));
+            this.numericUpDownT4.Accelerations.Add(new NumericUpDownAcceleration(4, 2));
 
-            this.numericUpDownT4.Accelerations.Add(new NumericUpDownAcceleration(6, Convert.ToDecimal(5.0)));
+            this.numericUpDownT4.Accelerations.Add(new NumericUpDownAcceleration(6, 5));
         }
 
         private void numericUpDownT5_ValueChanged(object sender, EventArgs e)     //Установка "быстрой прокрутки" для значения времени
         {
-            this.numericUpDownT5.Accelerations.Add(new NumericUpDownAcceleration(2, Convert.ToDecimal(1.0)));
+            this.numericUpDownT5.Accelerations.Add(new NumericUpDownAcceleration(2, 1));
 
-            this.numericUpDownT5.Accelerations.Add(new NumericUpDownAcceleration(4, Convert.ToDecimal(2.0)));
+            this.numericUpDownT5.Accelerations.Add(new NumericUpDownAcceleration(4, 2));
 
-            this.numericUpDownT5.Accelerations.Add(new NumericUpDownAcceleration(6, Convert.ToDecimal(5.0)));
+            this.numericUpDownT5.Accelerations.Add(new NumericUpDownAcceleration(6, 5));
         }
 
         private void numericUpDownT6_ValueChanged(object sender, EventArgs e)     //Установка "быстрой прокрутки" для значения времени
         {
-            this.numericUpDownT6.Accelerations.Add(new NumericUpDownAcceleration(2, Convert.ToDecimal(1.0)));
+            this.numericUpDownT6.Accelerations.Add(new NumericUpDownAcceleration(2, 1));
 
-            this.numericUpDownT6.Accelerations.Add(new NumericUpDownAcceleration(4, Convert.ToDecimal(2.0)));
+            this.numericUpDownT6.Accelerations.Add(new NumericUpDownAcceleration(4, 2));
 
-            this.numericUpDownT6.Accelerations.Add(new NumericUpDownAcceleration(6, Convert.ToDecimal(5.0)));
+            this.numericUpDownT6.Accelerations.Add(new NumericUpDownAcceleration(6, 5));
         }
 
         private void numericUpDownT7_ValueChanged(object sender, EventArgs e)     //Установка "быстрой прокрутки" для значения времени
         {
-            this.numericUpDownT7.Accelerations.Add(new NumericUpDownAcceleration(2, Convert.ToDecimal(1.0)));
+            this.numericUpDownT7.Accelerations.Add(new NumericUpDownAcceleration(2, 1));
 
-            this.numericUpDownT7.Accelerations.Add(new NumericUpDownAcceleration(4, Convert.ToDecimal(2.0)));
+            this.numericUpDownT7.Accelerations.Add(new NumericUpDownAcceleration(4, 2));
 
-            this.numericUpDownT7.Accelerations.Add(new NumericUpDownAcceleration(6, Convert.ToDecimal(5.0)));
+            this.numericUpDownT7.Accelerations.Add(new NumericUpDownAcceleration(6, 5));
         }
 
         private void numericUpDownT8_ValueChanged(object sender, EventArgs e)     //Установка "быстрой прокрутки" для значения времени
         {
-            this.numericUpDownT8.Accelerations.Add(new NumericUpDownAcceleration(2, Convert.ToDecimal(1.0)));
+            this.numericUpDownT8.Accelerations.Add(new NumericUpDownAcceleration(2, 1));
 
-            this.numericUpDownT8.Accelerations.Add(new NumericUpDownAcceleration(4, Convert.ToDecimal(2.0)));
+            this.numericUpDownT8.Accelerations.Add(new NumericUpDownAcceleration(4, 2));
 
-            this.numericUpDownT8.Accelerations.Add(new NumericUpDownAcceleration(6, Convert.ToDecimal(5.0)));
+            this.numericUpDownT8.Accelerations.Add(new NumericUpDownAcceleration(6, 5));
         }
 
         private void numericUpDownT9_ValueChanged(object sender, EventArgs e)     //Установка "быстрой прокрутки" для значения времени
         {
-            this.numericUpDownT9.Accelerations.Add(new NumericUpDownAcceleration(2, Convert.ToDecimal(1.0)));
+            this.numericUpDownT9.Accelerations.Add(new NumericUpDownAcceleration(2, 1));
 
-            this.numericUpDownT9.Accelerations.Add(new NumericUpDownAcceleration(4, Convert.ToDecimal(2.0)));
+            this.numericUpDownT9.Accelerations.Add(new NumericUpDownAcceleration(4, 2));
 
-            this.numericUpDownT9.Accelerations.Add(new NumericUpDownAcceleration(6, Convert.ToDecimal(5.0)));
+            this.numericUpDownT9.Accelerations.Add(new NumericUpDownAcceleration(6, 5));
         }
 
         private void numericUpDownT10_ValueChanged(object sender, EventArgs e)      //Установка "быстрой прокрутки" для значения времени
         {
-            this.numericUpDownT10.Accelerations.Add(new NumericUpDownAcceleration(2, Convert.ToDecimal(1.0)));
+            this.numericUpDownT10.Accelerations.Add(new NumericUpDownAcceleration(2, 1));
 
-            this.numericUpDownT10.Accelerations.Add(new NumericUpDownAcceleration(4, Convert.ToDecimal(2.0)));
+            this.numericUpDownT10.Accelerations.Add(new NumericUpDownAcceleration(4, 2));
 
-            this.numericUpDownT10.Accelerations.Add(new NumericUpDownAcceleration(6, Convert.ToDecimal(5.0)));
+            this.numericUpDownT10.Accelerations.Add(new NumericUpDownAcceleration(6, 5));
         }
 
         private void buttonPressureTimeSet_Click(object sender, EventArgs e)     //Функция изменения давления по времени
@@ -530,16 +530,16 @@ namespace ESModbus
             // a single comparable number. For example, 07:30 becomes "07030" after the colon is
             // replaced by the digit zero, giving 7030, and 23:59 gives 23059, which still fits an
             // Int16.
-            DateTime pressureTime = (new DateTime(2017, 7, 7, Convert.ToInt16(this.comboBoxPressureH1.Text), Convert.ToInt16(this.comboBoxPressureM1.Text), Convert.ToInt16(0)));
+            DateTime pressureTime = new DateTime(2017, 7, 7, Convert.ToInt16(this.comboBoxPressureH1.Text), Convert.ToInt16(this.comboBoxPressureM1.Text), 0);
             string pressureTimeText = pressureTime.ToString("HH:mm", System.Globalization.CultureInfo.InvariantCulture);
             // Replacing the colon with '0' rather than removing it keeps the minutes in the last
             // three digits. Later times therefore give larger numbers, so the two switch times can
             // be compared as integers.
-            this.pressureTimeInt1 = Convert.ToInt16(pressureTimeText.Replace(':', Convert.ToChar("0")));
+            this.pressureTimeInt1 = Convert.ToInt16(pressureTimeText.Replace(':', '0'));
 
-            pressureTime = (new DateTime(2017, 7, 7, Convert.ToInt16(this.comboBoxPressureH2.Text), Convert.ToInt16(this.comboBoxPressureM2.Text), Convert.ToInt16(0)));
+            pressureTime = new DateTime(2017, 7, 7, Convert.ToInt16(this.comboBoxPressureH2.Text), Convert.ToInt16(this.comboBoxPressureM2.Text), 0);
             pressureTimeText = pressureTime.ToString("HH:mm", System.Globalization.CultureInfo.InvariantCulture);
-            this.pressureTimeInt2 = Convert.ToInt16(pressureTimeText.Replace(':', Convert.ToChar("0")));
+            this.pressureTimeInt2 = Convert.ToInt16(pressureTimeText.Replace(':', '0'));
 
             double pressureSet1 = Convert.ToDouble(this.numericUpDownPressure1.Value) / 1.01325;
             double pressureSet2 = Convert.ToDouble(this.numericUpDownPressure2.Value) / 1.01325;
@@ -550,26 +550,26 @@ namespace ESModbus
                 // Both targets are scaled by the same rule as a single pressure target. They are
                 // kept in fields so the background worker can switch between them at the two set
                 // times.
-                this.pressureSetPercent1 = Convert.ToUInt16(10 * (Convert.ToDouble(10) + 6.666666666666667 * pressureSet1));
-                this.pressureSetPercent2 = Convert.ToUInt16(10 * (Convert.ToDouble(10) + 6.666666666666667 * pressureSet2));
+                this.pressureSetPercent1 = Convert.ToUInt16(10 * (10 + 6.666666666666667 * pressureSet1));
+                this.pressureSetPercent2 = Convert.ToUInt16(10 * (10 + 6.666666666666667 * pressureSet2));
                 sensorRangeMaximum = 6;
             }
             else if (this.comboBoxSensorRange.Text == "0 - 10 бар")
             {
-                this.pressureSetPercent1 = Convert.ToUInt16(10 * (Convert.ToDouble(10) + 4 * pressureSet1));
-                this.pressureSetPercent2 = Convert.ToUInt16(10 * (Convert.ToDouble(10) + 4 * pressureSet2));
+                this.pressureSetPercent1 = Convert.ToUInt16(10 * (10 + 4 * pressureSet1));
+                this.pressureSetPercent2 = Convert.ToUInt16(10 * (10 + 4 * pressureSet2));
                 sensorRangeMaximum = 10;
             }
             else if (this.comboBoxSensorRange.Text == "0 - 16 бар")
             {
-                this.pressureSetPercent1 = Convert.ToUInt16(10 * (Convert.ToDouble(10) + 2.5 * pressureSet1));
-                this.pressureSetPercent2 = Convert.ToUInt16(10 * (Convert.ToDouble(10) + 2.5 * pressureSet2));
+                this.pressureSetPercent1 = Convert.ToUInt16(10 * (10 + 2.5 * pressureSet1));
+                this.pressureSetPercent2 = Convert.ToUInt16(10 * (10 + 2.5 * pressureSet2));
                 sensorRangeMaximum = 16;
             }
             else if (this.comboBoxSensorRange.Text == "0 - 25 бар")
             {
-                this.pressureSetPercent1 = Convert.ToUInt16(10 * (Convert.ToDouble(10) + 1.6 * pressureSet1));
-                this.pressureSetPercent2 = Convert.ToUInt16(10 * (Convert.ToDouble(10) + 1.6 * pressureSet2));
+                this.pressureSetPercent1 = Convert.ToUInt16(10 * (10 + 1.6 * pressureSet1));
+                this.pressureSetPercent2 = Convert.ToUInt16(10 * (10 + 1.6 * pressureSet2));
                 sensorRangeMaximum = 25;
             }
 
@@ -603,16 +603,16 @@ namespace ESModbus
 
             // While the button is held, the step grows to 1 after 2 seconds and to 2 after 4
             // seconds.
-            this.numericUpDownPressure1.Accelerations.Add(new NumericUpDownAcceleration(2, Convert.ToDecimal(1.0)));
+            this.numericUpDownPressure1.Accelerations.Add(new NumericUpDownAcceleration(2, 1));
 
-            this.numericUpDownPressure1.Accelerations.Add(new NumericUpDownAcceleration(4, Convert.ToDecimal(2.0)));
+            this.numericUpDownPressure1.Accelerations.Add(new NumericUpDownAcceleration(4, 2));
         }
 
         private void numericUpDownPressure2_ValueChanged(object sender, EventArgs e)     //Установка "быстрой прокрутки" для значения давления 2
         {
-            this.numericUpDownPressure2.Accelerations.Add(new NumericUpDownAcceleration(2, Convert.ToDecimal(1.0)));
+            this.numericUpDownPressure2.Accelerations.Add(new NumericUpDownAcceleration(2, 1));
 
-            this.numericUpDownPressure2.Accelerations.Add(new NumericUpDownAcceleration(4, Convert.ToDecimal(2.0)));
+            this.numericUpDownPressure2.Accelerations.Add(new NumericUpDownAcceleration(4, 2));
         }
     }
 }

@@ -40,7 +40,7 @@ namespace ESModbus
             {
                 // Register 0x0001 = 0 selects keypad control; connect writes 2 to the same
                 // register to select interface control.
-                Master.WriteSingleRegister((byte)slaveID, 0x0001, 0x0000);
+                Master.WriteSingleRegister(slaveID, 0x0001, 0x0000);
                 Thread.Sleep(delay);
             }
             catch
@@ -53,22 +53,22 @@ namespace ESModbus
             {
                 if (model == 257)
                 {
-                    Master.WriteSingleRegister((byte)slaveID, 0x0003, 0x0000);
+                    Master.WriteSingleRegister(slaveID, 0x0003, 0x0000);
                     Thread.Sleep(delay);
                 }
                 else if (model == 1)
                 {
-                    Master.WriteSingleRegister((byte)slaveID, 0x0003, 0x0000);
+                    Master.WriteSingleRegister(slaveID, 0x0003, 0x0000);
                     Thread.Sleep(delay);
                 }                
                 else if (model == 3 || model == 4)
                 {
-                    Master.WriteSingleRegister((byte)slaveID, 0x0003, 0x0000);
+                    Master.WriteSingleRegister(slaveID, 0x0003, 0x0000);
                     Thread.Sleep(delay);
                 }
                 else if (model == 514)
                 {
-                    Master.WriteSingleRegister((byte)slaveID, 0x0007, 0x0000);
+                    Master.WriteSingleRegister(slaveID, 0x0007, 0x0000);
                     Thread.Sleep(delay);
                 }
             }
@@ -104,7 +104,7 @@ namespace ESModbus
             buttonPressureSet.BackColor = Color.Transparent;
             try
             {
-                var runRegister = Master.ReadHoldingRegisters((byte)slaveID, 0x1000, 1);
+                var runRegister = Master.ReadHoldingRegisters(slaveID, 0x1000, 1);
                 Thread.Sleep(delay);
 
                 // Forward maps to reverse and back (1<->2 for run, 3<->4 for jog), and only when
@@ -113,23 +113,23 @@ namespace ESModbus
                 {
                     if (reverse == 0x0001 && runRegister[0] == 0x0001)
                     {
-                        Master.WriteSingleRegister((byte)slaveID, 0x1000, 0x0002);
+                        Master.WriteSingleRegister(slaveID, 0x1000, 0x0002);
                         Thread.Sleep(delay);
 
                     }
                     else if (reverse == 0x0002 && runRegister[0] == 0x0002)
                     {
-                        Master.WriteSingleRegister((byte)slaveID, 0x1000, 0x0001);
+                        Master.WriteSingleRegister(slaveID, 0x1000, 0x0001);
                         Thread.Sleep(delay);
                     }
                     else if (reverse == 0x0001 && runRegister[0] == 0x0003)
                     {
-                        Master.WriteSingleRegister((byte)slaveID, 0x1000, 0x0004);
+                        Master.WriteSingleRegister(slaveID, 0x1000, 0x0004);
                         Thread.Sleep(delay);
                     }
                     else if (reverse == 0x0002 && runRegister[0] == 0x0004)
                     {
-                        Master.WriteSingleRegister((byte)slaveID, 0x1000, 0x0003);
+                        Master.WriteSingleRegister(slaveID, 0x1000, 0x0003);
                         Thread.Sleep(delay);
                     }
                     // The label and the stored direction flip even if no write was made, for
@@ -164,7 +164,7 @@ namespace ESModbus
             buttonPressureSet.BackColor = Color.Transparent;
             try
             {
-                Steparr = Master.ReadHoldingRegisters((byte)slaveID, 0x1000, 1);
+                Steparr = Master.ReadHoldingRegisters(slaveID, 0x1000, 1);
                 Thread.Sleep(delay);
                 // Convert.ToInt16 throws OverflowException for register values above 32767; the
                 // catch below reports this as a link failure.
@@ -175,7 +175,7 @@ namespace ESModbus
                     // before leaving jog.
                     if (step != 0x0003 && step != 0x0004)
                     {
-                        Master.WriteSingleRegister((byte)slaveID, 0x1000, 0x0001);
+                        Master.WriteSingleRegister(slaveID, 0x1000, 0x0001);
                         Thread.Sleep(delay);
                         reverse = 0x0001;
                     }
@@ -189,7 +189,7 @@ namespace ESModbus
                 {
                     if (step != 0x0003 && step != 0x0004)
                     {
-                        Master.WriteSingleRegister((byte)slaveID, 0x1000, 0x0002);
+                        Master.WriteSingleRegister(slaveID, 0x1000, 0x0002);
                         Thread.Sleep(delay);
                         reverse = 0x0002;
                     }
@@ -200,13 +200,13 @@ namespace ESModbus
                 }
                 else if (domainUpDownStart.Text == "ШАГ вперед")
                 {
-                    Master.WriteSingleRegister((byte)slaveID, 0x1000, 0x0003);
+                    Master.WriteSingleRegister(slaveID, 0x1000, 0x0003);
                     Thread.Sleep(delay);
                     reverse = 0x001;
                 }
                 else if (domainUpDownStart.Text == "ШАГ назад")
                 {
-                    Master.WriteSingleRegister((byte)slaveID, 0x1000, 0x0004);
+                    Master.WriteSingleRegister(slaveID, 0x1000, 0x0004);
                     Thread.Sleep(delay);
                     reverse = 0x002;
                 }
@@ -269,17 +269,17 @@ namespace ESModbus
             {
                 if (model == 257)
                 {
-                    Master.WriteSingleRegister((byte)slaveID, 0x0003, 0x0006);
+                    Master.WriteSingleRegister(slaveID, 0x0003, 0x0006);
                     Thread.Sleep(delay);
                 }
                 else if (model == 514)
                 {
-                    Master.WriteSingleRegister((byte)slaveID, 0x0007, 0x0007);
+                    Master.WriteSingleRegister(slaveID, 0x0007, 0x0007);
                     Thread.Sleep(delay);
                 }
                 else if (model == 1 || model == 3 || model == 4)
                 {
-                    Master.WriteSingleRegister((byte)slaveID, 0x0003, 0x0007);
+                    Master.WriteSingleRegister(slaveID, 0x0003, 0x0007);
                     Thread.Sleep(delay);
                 }
             }
@@ -294,17 +294,17 @@ namespace ESModbus
                 // other item chosen in the list.
                 if (domainUpDownStop.Text == "Плавный останов")
                 {
-                    Master.WriteSingleRegister((byte)slaveID, 0x1000, 0x0005);
+                    Master.WriteSingleRegister(slaveID, 0x1000, 0x0005);
                     Thread.Sleep(delay);
                 }
                 else if (domainUpDownStop.Text == "Останов выбегом")
                 {
-                    Master.WriteSingleRegister((byte)slaveID, 0x1000, 0x0006);
+                    Master.WriteSingleRegister(slaveID, 0x1000, 0x0006);
                     Thread.Sleep(delay);
                 }
                 else
                 {
-                    Master.WriteSingleRegister((byte)slaveID, 0x1000, 0x0007);
+                    Master.WriteSingleRegister(slaveID, 0x1000, 0x0007);
                     Thread.Sleep(delay);
                 }
                 this.labelReverse.Text = "";
@@ -416,7 +416,7 @@ namespace ESModbus
             }
             serialPort = port;
             Master = ModbusSerialMaster.CreateRtu(port);
-            slaveID = Convert.ToByte(FormSlaveID);
+            slaveID = FormSlaveID;
             // Pause after each request, in ms, rounded up: 28000 / baud. At 9600 baud this is
             // ceil(2.92) = 3 ms; at 19200 it is 2 ms.
             delay = Convert.ToInt16(Math.Ceiling(28000d / FormBaudRate));
@@ -425,7 +425,7 @@ namespace ESModbus
             // No answer ends the handler after its message, so the device number can be corrected.
             try
             {
-                modelarr = Master.ReadHoldingRegisters((byte)slaveID, 0x3026, 1);
+                modelarr = Master.ReadHoldingRegisters(slaveID, 0x3026, 1);
             }
             catch
             {
@@ -473,23 +473,23 @@ namespace ESModbus
             }
             // 0x0001 = 2 gives control to the interface; exit writes 0 to the same register to
             // hand it back.
-            Master.WriteSingleRegister((byte)slaveID, 0x0001, 0x0002);
+            Master.WriteSingleRegister(slaveID, 0x0001, 0x0002);
             Thread.Sleep(delay);
             try
             {
                 if (model == 257)
                 {
-                    Master.WriteSingleRegister((byte)slaveID, 0x0003, 0x0006);
+                    Master.WriteSingleRegister(slaveID, 0x0003, 0x0006);
                     Thread.Sleep(delay);
                 }
                 else if (model == 514)
                 {
-                    Master.WriteSingleRegister((byte)slaveID, 0x0007, 0x0007);
+                    Master.WriteSingleRegister(slaveID, 0x0007, 0x0007);
                     Thread.Sleep(delay);
                 }
                 else if (model == 1 || model == 3 || model == 4)
                 {
-                    Master.WriteSingleRegister((byte)slaveID, 0x0003, 0x0007);
+                    Master.WriteSingleRegister(slaveID, 0x0003, 0x0007);
                     Thread.Sleep(delay);
                 }
             }
@@ -827,7 +827,7 @@ private void справкаToolStripMenuItem_Click(object sender, EventArgs e)
             {
                 try
                 {
-                    var registers = Master.ReadHoldingRegisters((byte)slaveID, ParameterNumber, 1);
+                    var registers = Master.ReadHoldingRegisters(slaveID, ParameterNumber, 1);
                     Thread.Sleep(delay);
                     this.textBoxParameterValue.Text = Convert.ToString(registers[0]);
                 }
