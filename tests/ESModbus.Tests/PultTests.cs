@@ -4,7 +4,7 @@ using Xunit;
 
 namespace ESModbus.Tests
 {
-    /// <summary>Connect, display and the Пульт and Скорости jobs against the drive stand-in.</summary>
+    /// <summary>Connect, display and the controls of Пульт and Скорости against the drive stand-in.</summary>
     public class PultTests
     {
         [Theory]
