@@ -60,7 +60,7 @@ namespace ESModbus
                 int step = Convert.ToInt32(Step_r[0]);
 
                 //Стоп
-                if (Convert.ToInt32(Step_r[0]) == 3)
+                if (step == 3)
                 {
                     labelState.Text = "Остановлен";
                     Application.DoEvents();
@@ -156,7 +156,7 @@ namespace ESModbus
                 Steparr = Master.ReadHoldingRegisters(slaveID, 0x1000, 1);
                 Thread.Sleep(delay);
 
-                if ((model == 3) || (model == 4)) { frequencySet = Convert.ToInt32(frequencySet / 10); }
+                if ((model == 3) || (model == 4)) { frequencySet = frequencySet / 10; }
                 int step = Convert.ToInt16(Steparr[0]);
 
                 //Режим ШАГ
@@ -184,7 +184,7 @@ namespace ESModbus
                 //Запись задания частоты
                 Master.WriteSingleRegister(slaveID, FReg, frequencySetModbus);
                 Thread.Sleep(delay);
-                numericUpDownF.Value = Math.Abs((decimal)FreqSet);
+                numericUpDownF.Value = Math.Abs(FreqSet);
                 Application.DoEvents();
                 //Изменение направления
                 if (frequencySet < 0)
